@@ -1,0 +1,53 @@
+using System;
+
+namespace SyroFen.CytaVik.Data
+{
+    public class RecipeItem
+    {
+        public RecipeItem() {}
+
+        public int Id;
+        public int StockItemId;
+        public string Name;
+        public decimal Quantity;
+        public string Unit;
+        public decimal Price;
+        public decimal Minimum;
+        public decimal StockItemQuantity;
+
+        /// <summary>
+        /// Taken from the last two words of Name. For example, "Cola 0.33 l" gives 330 ml. A name
+        /// of one word, an unknown unit or an unparseable number gives 0.
+        /// </summary>
+        public int Volume
+        {
+            get
+            {
+                var units = Name.Split(' ');
+                if (units.Length < 2) return 0;
+
+                var type = units[units.Length - 1].ToUpper();
+                // The '.' is turned into ',' before parsing, as in UnitVolume.
+                var number = units[units.Length - 2].Replace('.', ',');
+
+                switch (type)
+                {
+                    case "L":
+                        decimal l;
+                        if (!decimal.TryParse(number, out l)) return 0;
+                        return (int)(l * 1000);
+                    case "DL":
+                        decimal dl;
+                        if (!decimal.TryParse(number, out dl)) return 0;
+                        return (int)(dl * 100);
+                    case "ML":
+                        decimal ml;
+                        if (!decimal.TryParse(number, out ml)) return 0;
+                        return (int)ml;
+                }
+
+                return 0;
+            }
+        }
+    }
+}
