@@ -104,7 +104,7 @@ namespace SyroFen.CytaVik
                                     case "contactPhone":
                                         config.ContactPhone = value;
                                         break;
-                                    case "contactAddress":
+                                    case "contactEmail":
                                         config.ContactEmail = value;
                                         break;
                                     case "currencies":
@@ -114,7 +114,7 @@ namespace SyroFen.CytaVik
                                         config.CustomerDiscountSeparated = value == "1";
                                         break;
                                     case "customPaymentMethodName":
-                                        config.CustomPaymentMethodName = value;
+                                        config.CustomPaymentMethodName = value.Length > 0 ? value : null;
                                         break;
                                     case "defaultPaymentMethod":
                                         // The three named values and the empty string are matched

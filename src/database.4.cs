@@ -7,7 +7,6 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using System.Data.SqlClient;
-using ExtendComponents;
 
 namespace SyroFen.CytaVik
 {

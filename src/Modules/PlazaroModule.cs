@@ -31,7 +31,7 @@ namespace SyroFen.CytaVik.Modules
         private Dictionary<Table, List<SimpleOrderItem>> _prevOrdersItems;
         private List<Table> _prevTables;
         private const string ApiKeyHeaderName = "X-Api-Key";
-        private const string ApiUrl = "https://www.plazaro.com/api/v1";
+        internal static string ApiUrl = System.Configuration.ConfigurationManager.AppSettings["plazaroApiUrl"] ?? "https://www.plazaro.com/api/v1";
         /// <summary>
         /// Starts true, so the first successful tick also syncs orders. It flips after every tick
         /// where both lists were fetched, so orders sync on every other such tick.
@@ -106,7 +106,7 @@ namespace SyroFen.CytaVik.Modules
                                     // types, so orderItems is never null past this point.
                                     if (externalTable.Tag is Reservation)
                                     {
-                                        var reservationItems = GetReservationItems(externalTable.Id);
+                                        var reservationItems = GetReservationItems(((Reservation)externalTable.Tag).Id);
                                         // When an item fetch fails, the table is skipped without
                                         // being recorded. Next time it counts as changed and is
                                         // updated in full.
@@ -127,7 +127,7 @@ namespace SyroFen.CytaVik.Modules
                                     }
                                     else if (externalTable.Tag is RetailSaleAccount)
                                     {
-                                        var retailSaleAccountItems = GetRetailSaleAccountItems(externalTable.Id);
+                                        var retailSaleAccountItems = GetRetailSaleAccountItems(((RetailSaleAccount)externalTable.Tag).Id);
                                         if (retailSaleAccountItems == null) continue;
 
                                         orderItems = new List<SimpleOrderItem>();
@@ -156,7 +156,8 @@ namespace SyroFen.CytaVik.Modules
                                             // An empty remote account creates no local order.
                                             if (orderItems.Count > 0)
                                             {
-                                                Database.InsertOrder(orderItems, externalTable, false);
+                                                orderId = Database.InsertOrder(orderItems, externalTable, false);
+                                                TableRepository.UpdateSynced(externalTable.Id);
                                                 changedOrders.Add(orderId);
                                             }
                                         }

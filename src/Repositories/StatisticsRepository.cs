@@ -17,7 +17,7 @@ namespace SyroFen.CytaVik.Repositories
 
             try
             {
-                using (var connection = new MySqlConnection(Data.Database.connectionString))
+                using (var connection = new MySqlConnection(Database.connectionString))
                 {
                     // Covers only receipts not yet closed into a statement. VAT is taken out of
                     // gross prices: 121 at 21 % gives 121 − 121/1.21 = 21. A top-level category
@@ -71,7 +71,7 @@ namespace SyroFen.CytaVik.Repositories
                 sql += GetFilterSql(filter);
                 sql += " GROUP BY ri.product_id, IF(ri.product_id IS NULL, ri.price, 0), ri.unit HAVING quantity != 0 ORDER BY ri.price DESC";
 
-                using (var connection = new MySqlConnection(Data.Database.connectionString))
+                using (var connection = new MySqlConnection(Database.connectionString))
                 {
                     using (var cmd = new MySqlCommand(sql, connection))
                     {
@@ -122,7 +122,7 @@ namespace SyroFen.CytaVik.Repositories
                 // All items without a category end up in one row with null names.
                 sql += " GROUP BY c1.id, c2.id HAVING quantity != 0 ORDER BY ri.price DESC";
 
-                using (var connection = new MySqlConnection(Data.Database.connectionString))
+                using (var connection = new MySqlConnection(Database.connectionString))
                 {
                     using (var cmd = new MySqlCommand(sql, connection))
                     {
@@ -160,7 +160,7 @@ namespace SyroFen.CytaVik.Repositories
                 // null table name.
                 sql += " GROUP BY t.name HAVING quantity != 0 ORDER BY ri.price DESC";
 
-                using (var connection = new MySqlConnection(Data.Database.connectionString))
+                using (var connection = new MySqlConnection(Database.connectionString))
                 {
                     using (var cmd = new MySqlCommand(sql, connection))
                     {

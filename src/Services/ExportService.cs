@@ -132,7 +132,7 @@ namespace SyroFen.CytaVik.Services {
             culture.NumberDecimalSeparator = ",";
 
             DateTime dateTime = Database.GetStatementDateTime(id);
-            List<Statements.Item> items = Database.GetStatementItems(id);
+            List<Data.Statements.Item> items = Database.GetStatementItems(id);
             List<CashRegisterMovement> cashRegisterMovements = Database.GetCashRegisterStatementMovements(id);
 
             // This stays null unless currencies are enabled. Null disables the exchange-rate line
@@ -407,7 +407,7 @@ namespace SyroFen.CytaVik.Services {
                     csv += "\r\n" + StringExtensions.EscapeCSV(group.Name, ";");
                     for (DateTime day = statements.DateRange.Start; day < statements.DateRange.End; day = day.AddDays(1)) {
                         // Items match a column by calendar date, regardless of time of day.
-                        List<Statements.Item> itemsInDay = items.Where(item => item.Name == group.Name).Where(item => item.DateTime.Date == day.Date).ToList();
+                        List<Data.Statements.Item> itemsInDay = items.Where(item => item.Name == group.Name).Where(item => item.DateTime.Date == day.Date).ToList();
 
                         csv += ";" + Math.Round(itemsInDay.Sum(x => x.Quantity), 2).ToString(culture) +
                             ";" + Math.Round(itemsInDay.Sum(x => x.Quantity * x.Price)).ToString(culture);
@@ -523,6 +523,65 @@ namespace SyroFen.CytaVik.Services {
                     // The total is quantity × product price. It is left empty when the product has
                     // no price.
                     _spreadsheetBuilder.AddRow(items.Item1, items.Item2, items.Item3, items.Item4, items.Item5, items.Item6, items.Item5 != null ? (decimal?)(items.Item2 * items.Item5.GetValueOrDefault()) : null);
+                }
+            }
+        }
+
+        public static void ExportStatementXlsx(int id, string filename) {
+            ExportStatementXlsx(Database.GetStatementDateTime(id).ToString("D", Program.Config.Locale), Database.GetStatementItems(id), Database.GetCashRegisterStatementMovements(id), Database.GetCashRegisterBalance(id), Program.Config.Currencies ? Database.GetCashRegisterCurrenciesBalance(id) : null, filename);
+        }
+
+        public static void ExportStatementXlsx(GroupedStatements statements, string filename) {
+            DateTime from = statements.DateRange.Start, to = statements.DateRange.End;
+            string title = statements.Interval == StatementInterval.Month ? from.ToString("MMMM yyyy", Program.Config.Locale) :
+                statements.Interval == StatementInterval.Day ? from.ToString("d. MMMM yyyy", Program.Config.Locale) : from.ToString("d. M. yyyy") + " – " + to.ToString("d. M. yyyy");
+            ExportStatementXlsx(title, Repositories.StatementRepository.GetAllItems(from, to), Repositories.CashRegisterRepository.GetAllDepositsAndWithdrawals(from, to), Repositories.CashRegisterRepository.GetBalance(from, to), Program.Config.Currencies ? Repositories.CashRegisterRepository.GetCurrenciesBalance(from, to) : null, filename);
+        }
+
+        /// <summary>
+        /// The statement CSV as a spreadsheet, with amounts as numbers: items sold by category,
+        /// payment methods, VAT and the cash register. Base and VAT are rounded separately from the
+        /// gross total, as in the CSV.
+        /// </summary>
+        private static void ExportStatementXlsx(string title, List<Data.Statements.Item> items, List<CashRegisterMovement> movements, decimal balance, Dictionary<CurrencyCode, decimal> balances, string filename) {
+            using (var export = new SpreadsheetExport(filename, "Uzávěrka")) {
+                export.AddRow(new object[] { title });
+                foreach (var category in items.GroupBy(x => string.IsNullOrEmpty(x.CategoryName) ? "Nezařazeno" : x.CategoryName)) {
+                    export.AddEmptyRow();
+                    export.AddRow(new object[] { category.Key });
+                    export.AddRow(new object[] { "Množství", "Jedn.", "Položka", "DPH %", "Základ bez DPH", "DPH", "Celkem s DPH" });
+                    foreach (var product in category.GroupBy(x => new { x.Name, x.Unit, x.Tax }).OrderByDescending(x => x.Count())) {
+                        decimal price = product.Sum(x => x.Quantity * x.Price);
+                        export.AddRow(new object[] { product.Sum(x => x.Quantity), product.Key.Unit == "" ? "ks" : product.Key.Unit, product.Key.Name, product.Key.Tax, Math.Round(price / (1 + product.Key.Tax / 100), 2), Math.Round(price - price / (1 + product.Key.Tax / 100), 2), Math.Round(price, 2) });
+                    }
+                }
+
+                export.AddEmptyRow();
+                export.AddRow(new object[] { "Platební metody" });
+                export.AddRow(new object[] { "Počet", "Platební metoda", "Celkem s DPH" });
+                foreach (var paymentMethod in items.GroupBy(x => x.PaymentMethod).OrderBy(x => x.Key)) {
+                    export.AddRow(new object[] { paymentMethod.GroupBy(x => x.ReceiptNo).Count(), paymentMethod.Key, Math.Round(paymentMethod.Sum(x => x.Quantity * x.Price), 2) });
+                }
+
+                export.AddEmptyRow();
+                export.AddRow(new object[] { "Rozpis DPH" });
+                export.AddRow(new object[] { "DPH %", "Částka" });
+                foreach (var tax in items.GroupBy(x => x.Tax).OrderBy(x => x.Key)) {
+                    export.AddRow(new object[] { tax.Key, Math.Round(tax.Sum(x => x.Quantity * x.Price - x.Quantity * x.Price / (1 + x.Tax / 100)), 2) });
+                }
+
+                export.AddEmptyRow();
+                export.AddRow(new object[] { "Stav kasy" });
+                foreach (var movement in movements) {
+                    export.AddRow(new object[] { (movement.Amount >= 0 ? "Vklad: " : "Výběr: ") + movement.Note, Math.Round(movement.Amount, 2) });
+                }
+                export.AddRow(new object[] { "Tržba v hotovosti", Math.Round(balance, 2) });
+                // With currencies, the final balance is the CZK one and the other currencies follow.
+                export.AddRow(new object[] { "KONEČNÝ ZŮSTATEK V KASE", Math.Round(balances != null && balances.ContainsKey(CurrencyCode.CZK) ? balances[CurrencyCode.CZK] : balance, 2) });
+                if (balances != null) {
+                    foreach (var currencyBalance in balances.Where(x => x.Key != CurrencyCode.CZK)) {
+                        export.AddRow(new object[] { currencyBalance.Key.ToString(), Math.Round(currencyBalance.Value, 2) });
+                    }
                 }
             }
         }

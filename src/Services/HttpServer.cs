@@ -11,6 +11,8 @@ using SyroFen.CytaVik.Data.Statistics;
 using SyroFen.CytaVik.Extensions;
 using SyroFen.CytaVik.Repositories;
 using SyroFen.CytaVik.UI;
+using Category = SyroFen.CytaVik.Data.Category;
+using Table = SyroFen.CytaVik.Data.Table;
 using Newtonsoft.Json;
 
 namespace SyroFen.CytaVik.Services {

@@ -221,11 +221,54 @@ namespace SyroFen.CytaVik.Services
                 {
                     // Stock is read from the database only when a PrintInfo printer exists, and it
                     // is stamped with the current time.
-                    return printer.PrintStock(DateTime.Now, Data.Database.GetStockItems());
+                    return printer.PrintStock(DateTime.Now, Database.GetStockItems());
                 }
             }
 
             return false;
+        }
+
+        /// <summary>
+        /// Prints what the database's print queues hold: one new receipt (on the printer it names,
+        /// if that one is here), one unprinted order ticket and this station's kitchen share of one
+        /// order, each marked printed after. This is how receipts and orders made through the HTTP
+        /// server or at another station come out; the main window's timer calls it.
+        /// </summary>
+        public static void PrintQueued()
+        {
+            if (Printers == null)
+            {
+                return;
+            }
+
+            var receipt = Database.GetReceiptToPrint();
+            if (receipt != null)
+            {
+                var printer = Printers.FirstOrDefault(x => x.Id == receipt.PrinterId);
+                if (printer != null)
+                {
+                    printer.PrintReceipt(receipt);
+                }
+                else
+                {
+                    PrintReceipt(receipt);
+                }
+                Database.SetReceiptPrinted(receipt.Id);
+            }
+
+            var order = Database.GetOrderToPrint();
+            if (order != null)
+            {
+                PrintOrder(order);
+                Database.SetOrderPrinted(order);
+            }
+
+            order = Database.GetOrderToPrintKitchen();
+            if (order != null)
+            {
+                PrintKitchen(order);
+                Database.SetOrderPrintedKitchen(order);
+            }
         }
 
         /// <summary>

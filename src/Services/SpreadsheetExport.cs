@@ -36,7 +36,7 @@ namespace SyroFen.CytaVik.Services
             Document = SpreadsheetDocument.Create(fileName, SpreadsheetDocumentType.Workbook);
 
             ExtendedFilePropertiesPart myExtendedFilePropertiesPart1 = Document.AddExtendedFilePropertiesPart();
-            Properties properties1 = new Properties();
+            DocumentFormat.OpenXml.ExtendedProperties.Properties properties1 = new DocumentFormat.OpenXml.ExtendedProperties.Properties();
             Application application6 = new Application();
             application6.Text = "CytaVik";
 
@@ -112,7 +112,7 @@ namespace SyroFen.CytaVik.Services
         {
             this.Document?.Dispose();
         }
-        public void AddRow(object[] columns)
+        public void AddRow(params object[] columns)
         {
             AddRow(columns, (object)null);
         }

@@ -74,6 +74,9 @@ namespace SyroFen.CytaVik.Services
                 sp.Handshake = Handshake.None;
                 sp.DataReceived += SerialPort_DataReceived;
                 sp.Open();
+                // Mono never raises DataReceived, so there the port is polled instead.
+                if (Type.GetType("Mono.Runtime") != null)
+                    new System.Threading.Thread(PollSerialPort) { IsBackground = true }.Start(sp);
             }
             catch
             {
@@ -117,6 +120,21 @@ namespace SyroFen.CytaVik.Services
 
             if (data.Length > sp.ReadBufferSize) // prevence zahlcení
                 data = "";
+        }
+
+        private void PollSerialPort(object port)
+        {
+            var serialPort = (SerialPort)port;
+            while (serialPort.IsOpen)
+            {
+                try
+                {
+                    if (serialPort.BytesToRead > 0)
+                        SerialPort_DataReceived(serialPort, null);
+                }
+                catch (Exception) { }
+                System.Threading.Thread.Sleep(50);
+            }
         }
 
         public void Stop()

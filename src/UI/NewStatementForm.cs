@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using SyroFen.CytaVik.Data;
 using SyroFen.CytaVik.Extensions;
-using SyroFen.CytaVik.UI.Dashboard;
 
 namespace SyroFen.CytaVik.UI
 {

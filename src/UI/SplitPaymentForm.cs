@@ -1,4 +1,3 @@
-using SyroFen.CytaVik.Auth;
 using SyroFen.CytaVik.Data;
 using SyroFen.CytaVik.Helpers;
 using System;
@@ -430,7 +429,7 @@ namespace SyroFen.CytaVik.UI
                 {
                     // Without an order, the selected items are first saved as an order of their
                     // own and read back, and the receipt is attached to that.
-                    Database.InsertReceipt(Database.GetOrder(Database.InsertOrder(items, null, null, true), false), paymentMethod, paidVal, curr, cust, printInvoice, null, comment);
+                    Database.InsertReceipt(Database.GetOrder(Database.InsertOrder(items, null, (Table)null, true), false), paymentMethod, paidVal, curr, cust, printInvoice, null, comment);
                 }
                 else
                 {

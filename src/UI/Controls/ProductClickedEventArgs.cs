@@ -1,6 +1,5 @@
 using SyroFen.CytaVik.Data;
 using SyroFen.CytaVik.UI;
-using SyroFen.CytaVik.UI.Forms;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

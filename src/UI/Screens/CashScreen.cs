@@ -204,7 +204,7 @@ namespace SyroFen.CytaVik.UI.Screens
 			if (MovementsListView.SelectedItems.Count == 0) return;
 
 			CashRegisterMovement cashRegisterMovement = (CashRegisterMovement)MovementsListView.SelectedItems[0].Tag;
-			Receipt orig_receipt = cashRegisterMovement.Receipt;
+			SimpleReceipt orig_receipt = cashRegisterMovement.Receipt;
 			if (orig_receipt == null) return;
 
 			// Loaded again so the cancelled check below sees the receipt's current state.
@@ -321,7 +321,7 @@ namespace SyroFen.CytaVik.UI.Screens
 			if (MovementsListView.SelectedItems.Count == 0) return;
 
 			CashRegisterMovement cashRegisterMovement = (CashRegisterMovement)MovementsListView.SelectedItems[0].Tag;
-			Receipt receipt = cashRegisterMovement.Receipt;
+			SimpleReceipt receipt = cashRegisterMovement.Receipt;
 			if (receipt != null)
 			{
 				Receipt r = Database.GetReceipt(receipt.Id);
@@ -340,7 +340,7 @@ namespace SyroFen.CytaVik.UI.Screens
 			if (MovementsListView.SelectedItems.Count == 0) return;
 
 			CashRegisterMovement cashRegisterMovement = (CashRegisterMovement)MovementsListView.SelectedItems[0].Tag;
-			Receipt receipt = cashRegisterMovement.Receipt;
+			SimpleReceipt receipt = cashRegisterMovement.Receipt;
 			if (receipt != null)
 			{
 				using (ReceiptForm form = new ReceiptForm(receipt.Id))

@@ -114,7 +114,7 @@ namespace SyroFen.CytaVik.UI.Screens
         {
             var order = SelectedOrder;
             if (order == null || order.Canceled) return;
-            Database.CancelOrder(order.Id, print: true);
+            Database.CancelOrder(order.Id, stock: true);
             CancelOrderButton.Visible = PayOrderButton.Visible = false;
             order.Canceled = true;
         }
@@ -187,7 +187,7 @@ namespace SyroFen.CytaVik.UI.Screens
 
         private void PrintOrderTicketButton_Click(object sender, EventArgs e)
         {
-            PrinterService.PrintOrder(SelectedOrder, force: true);
+            PrinterService.PrintOrder(SelectedOrder, printOnPortablePrinters: true);
         }
 
         private void PayOrderButton_Click(object sender, EventArgs e)
@@ -202,7 +202,7 @@ namespace SyroFen.CytaVik.UI.Screens
             {
                 Database.InsertReceipt(order,
                     paymentMethod, receivedAmount, receivedCurrency,
-                    customer, false, note: note
+                    customer, false, paymentData: note
                 );
 
                 CancelOrderButton.Visible = PayOrderButton.Visible = false;

@@ -2,7 +2,6 @@ using SyroFen.CytaVik;
 using SyroFen.CytaVik.Data;
 using SyroFen.CytaVik.Services;
 using SyroFen.CytaVik.UI.Controls;
-using SyroFen.CytaVik.UI.Core;
 using System;
 using System.ComponentModel;
 using System.Drawing;

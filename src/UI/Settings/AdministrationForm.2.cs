@@ -8,7 +8,7 @@ using SyroFen.CytaVik.UI.Controls;
 using SyroFen.CytaVik.UI.Settings.Controls;
 using SyroFen.CytaVik.UI.Settings.Tabs;
 using ListView = SyroFen.CytaVik.UI.Settings.Controls.ListView;
-using MenuItem = SyroFen.CytaVik.UI.Settings.Controls.MenuItem;
+using MenuItem = SyroFen.CytaVik.UI.Settings.MenuItem;
 
 namespace SyroFen.CytaVik.UI.Settings {
 	public partial class AdministrationForm : Form {

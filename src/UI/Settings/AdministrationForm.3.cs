@@ -559,6 +559,7 @@ namespace SyroFen.CytaVik.UI.Settings {
 
             Database.UpdateConfig("printLogo", Program.Config.PrintLogo ? "1" : "0");
             Database.UpdateConfig("printTaxDate", Program.Config.PrintTaxDate ? "1" : "0");
+            Database.UpdateConfig("printTicketLogo", Program.Config.PrintTicketLogo ? "1" : "0");
             Database.UpdateConfig("receiptText", Program.Config.ReceiptText);
 
             if (picLogo.Tag != null) {

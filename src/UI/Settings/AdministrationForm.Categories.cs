@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using SyroFen.CytaVik.Data;
 using SyroFen.CytaVik.Helpers;
 using SyroFen.CytaVik.UI.Controls;
-using SyroFen.CytaVik.UI.Products;
 
 namespace SyroFen.CytaVik.UI.Settings
 {

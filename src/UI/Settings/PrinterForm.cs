@@ -8,6 +8,7 @@ using SyroFen.CytaVik.Data;
 using SyroFen.CytaVik.Data.Printing;
 using SyroFen.CytaVik.Services;
 using SyroFen.CytaVik.UI.Controls;
+using CheckBox = System.Windows.Forms.CheckBox;
 
 namespace SyroFen.CytaVik.UI.Settings
 {

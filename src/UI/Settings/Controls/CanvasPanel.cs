@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using SyroFen.CytaVik.Data;
 using SyroFen.CytaVik.Properties;
 using SyroFen.CytaVik.UI.Controls;
+using Table = SyroFen.CytaVik.UI.Settings.Controls.MapTableControl;
 
 namespace SyroFen.CytaVik.UI.Settings.Controls
 {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using SyroFen.CytaVik.Data.Statistics;
 using System.Collections.Generic;
 using System.ComponentModel;
-using SyroFen.CytaVik.Database;
 
 namespace SyroFen.CytaVik.UI.Settings.Controls
 {

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Text;
 using System.Windows.Forms;
 using SyroFen.CytaVik.UI.Controls;
-using SyroFen.CytaVik.UI.Products;
 
 namespace SyroFen.CytaVik.UI.Settings.Controls
 {

@@ -9,7 +9,7 @@ namespace SyroFen.CytaVik.UI.Settings.Controls
 	/// <summary>
 	/// 地図上の卓を表します。
 	/// </summary>
-	internal class Table : MapTable
+	internal class MapTableControl : MapTable
 	{
 		/// <summary>
 		/// 卓を操作するボタンのサイズを表します。
@@ -82,24 +82,24 @@ namespace SyroFen.CytaVik.UI.Settings.Controls
 		public Rectangle RotateArea => new Rectangle(Rectangle.X, Rectangle.Y, ButtonSize.Width, ButtonSize.Height);
 
 		/// <summary>
-		/// 指定した名前、画像キー、画像、および座標を使用して、<see cref="Table"/> クラスの新しいインスタンスを初期化します。
+		/// 指定した名前、画像キー、画像、および座標を使用して、<see cref="MapTableControl"/> クラスの新しいインスタンスを初期化します。
 		/// </summary>
 		/// <param name="name"></param>
 		/// <param name="imageKey"></param>
 		/// <param name="image"></param>
 		/// <param name="location"></param>
-		public Table(string name, string imageKey, Image image, Point location)
+		public MapTableControl(string name, string imageKey, Image image, Point location)
 			: base(name, imageKey, new Rectangle(location, image.Size), 0)
 		{
 			this.image = resizedImage = image;
 		}
 
 		/// <summary>
-		/// 指定した <see cref="MapTable"/> を使用して、<see cref="Table"/> クラスの新しいインスタンスを初期化します。
+		/// 指定した <see cref="MapTable"/> を使用して、<see cref="MapTableControl"/> クラスの新しいインスタンスを初期化します。
 		/// </summary>
 		/// <param name="table"></param>
-		public Table(MapTable table)
-			: base(table.Name, table.ImageKey, table.Rectangle, table.Angle)
+		public MapTableControl(MapTable table)
+			: base(table.Id, table.Name, table.ImageKey, table.Rectangle, table.Angle)
 		{
 			if (MapResources.ResourceManager.GetResourceSet(CultureInfo.CurrentUICulture, true, true).GetObject(ImageKey) is Image image)
 			{

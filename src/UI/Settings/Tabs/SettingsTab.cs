@@ -59,7 +59,7 @@ namespace SyroFen.CytaVik.UI.Settings.Tabs
             // join to detect a change.
             cmbHttpServerAddresses.Items.Add(string.Join(",", Program.Config.HttpServerAddresses));
 
-            foreach (IPAddress address in Utils.GetLocalIPAddresses())
+            foreach (IPAddress address in Helpers.Utils.GetLocalIPAddresses())
             {
                 cmbHttpServerAddresses.Items.Add(address.ToString() + ":8181");
             }
@@ -98,7 +98,7 @@ namespace SyroFen.CytaVik.UI.Settings.Tabs
         }
 
         /// <summary>
-        /// Applies the form to Program.Config, writes part of it to the database, then updates the
+        /// Applies the form to Program.Config, writes it to the database, then updates the
         /// menu and HTTP server only where a change was detected.
         /// </summary>
         private void SaveButton_Click(object sender, EventArgs e)
@@ -109,6 +109,7 @@ namespace SyroFen.CytaVik.UI.Settings.Tabs
             bool adminUsers = (chkAdminUsers.Checked != Program.Config.AdminUsers);
             bool httpServer = (chkHttpServerEnabled.Checked != Program.Config.HttpServerEnabled || cmbHttpServerAddresses.Text != string.Join(",", Program.Config.HttpServerAddresses));
             bool moduleTables = (chkModuleTables.Checked != Program.Modules.Tables.Enabled);
+            bool map = (chkModuleMap.Checked != Program.Config.Map);
 
             Program.Config.AdminUsers = chkAdminUsers.Checked;
             Program.Config.BackupPath = txtBackupPath.Text;
@@ -116,6 +117,7 @@ namespace SyroFen.CytaVik.UI.Settings.Tabs
             Program.Config.CustomerDiscountSeparated = chkCustomerDiscountSeparated.Checked;
             Program.Config.CustomPaymentMethodName = chkCustomPaymentMethod.Checked ? txtCustomPaymentMethodName.Text : null;
             Program.Config.HttpServerEnabled = chkHttpServerEnabled.Checked;
+            Program.Config.Map = chkModuleMap.Checked;
             Program.Config.PaymentForm = chkPaymentForm.Checked;
             Program.Config.PricesWithoutVat = chkPricesWithoutVat.Checked;
             Program.Config.PrintCustomNumber = chkPrintCustomNumber.Checked;
@@ -143,12 +145,18 @@ namespace SyroFen.CytaVik.UI.Settings.Tabs
             Database.UpdateConfig("pricesWithoutVat", Program.Config.PricesWithoutVat ? "1" : "0");
             Database.UpdateConfig("printStatement", Program.Config.PrintStatement ? "1" : "0");
             Database.UpdateConfig("statementEmail", Program.Config.StatementEmail);
+            Database.UpdateConfig("currencies", Program.Config.Currencies ? "1" : "0");
+            Database.UpdateConfig("eurRate", Program.Config.EurRate.ToString());
+            Database.UpdateConfig("customPaymentMethodName", Program.Config.CustomPaymentMethodName ?? "");
+            Database.UpdateConfig("paymentForm", Program.Config.PaymentForm ? "1" : "0");
+            Database.UpdateConfig("printCustomNumber", Program.Config.PrintCustomNumber ? "1" : "0");
+            Database.UpdateConfig("map", Program.Config.Map ? "1" : "0");
 
             // Column 4 of the product list shows prices, and its header follows the VAT mode.
             Form.lstProducts.Columns[4].Text = (Program.Config.PricesWithoutVat ? "Cena bez DPH" : "Cena s DPH");
             lblSettingsSaved.Visible = true;
 
-            bool reloadMenu = false;
+            bool reloadMenu = map;
 
             if (adminUsers)
             {
@@ -273,6 +281,7 @@ namespace SyroFen.CytaVik.UI.Settings.Tabs
                         else
                         {
                             MessageBox.Show("Nepodařilo se obnovit databázi ze zálohy, program bude ukončen. Prosím kontaktujte technickou podporu programu.", "Chyba obnovení", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            Application.Exit();
                         }
                     }
                 }
@@ -648,7 +657,6 @@ namespace SyroFen.CytaVik.UI.Settings.Tabs
             this.chkModuleMap.TabIndex = 79;
             this.chkModuleMap.Text = "Mapka";
             this.chkModuleMap.UseVisualStyleBackColor = true;
-            this.chkModuleMap.Visible = false;
             // 
             // lblBackup
             // 

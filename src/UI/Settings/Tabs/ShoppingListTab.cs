@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using SyroFen.CytaVik.Data;
-using SyroFen.CytaVik.UI.Settings.Controls.Product;
 using SyroFen.CytaVik.Repositories;
 using SyroFen.CytaVik.Services;
 

@@ -9,6 +9,7 @@ using SyroFen.CytaVik.Repositories;
 using SyroFen.CytaVik.UI.Controls;
 using SyroFen.CytaVik.UI.Settings.Controls;
 using Filter = SyroFen.CytaVik.Data.Statistics.Filter;
+using CheckBox = SyroFen.CytaVik.UI.Controls.CheckBox;
 
 namespace SyroFen.CytaVik.UI.Settings.Tabs
 {

@@ -1,0 +1,8 @@
+using System.ComponentModel;
+
+namespace SyroFen.CytaVik
+{
+    public class SortableBindingList<T> : BindingList<T>
+    {
+    }
+}
