@@ -4,13 +4,13 @@
 path as the scale's port in the program (config weightingScale = "TScale QHW",
 weightingScalePortName = the path). Five times a second the scale line of the current weight is
 written to it, e.g. "ST,GS,+000.250kg" for 250 g. Each line read on standard input is a new weight
-in grams.
+in grams; the scale is switched off at the end of the input (Ctrl-D) or by SIGTERM.
 
     python3 stubs/scale.py --port /tmp/cytavik-scale [--grams 250]
 
 Mono opens a pseudo-terminal as a serial port only with stubs/ptyserial.c preloaded (see there).
 """
-import argparse, subprocess, sys, threading, time
+import argparse, signal, subprocess, sys, threading, time
 
 parser = argparse.ArgumentParser(description="Stand-in weighing scale")
 parser.add_argument("--port", required=True)
@@ -24,16 +24,18 @@ def read_weights():
     for line in sys.stdin:
         if line.strip():
             grams = float(line)
+    socat.terminate()
 
 
 socat = subprocess.Popen(["socat", "-", "pty,raw,echo=0,link=" + args.port], stdin=subprocess.PIPE)
+signal.signal(signal.SIGTERM, lambda *_: socat.terminate())
 threading.Thread(target=read_weights, daemon=True).start()
 try:
     while socat.poll() is None:
         socat.stdin.write(("ST,GS,%+08.3fkg\r\n" % (grams / 1000)).encode())
         socat.stdin.flush()
         time.sleep(0.2)
-except (BrokenPipeError, KeyboardInterrupt):
+except (BrokenPipeError, ValueError, KeyboardInterrupt):
     pass
 finally:
     socat.terminate()

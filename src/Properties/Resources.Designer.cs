@@ -3,8 +3,8 @@ namespace SyroFen.CytaVik.Properties
     using System.Drawing;
 
     /// <summary>
-    ///   The program's images, kept in Resources.resx. Art that the first commit lacks is a blank
-    ///   placeholder in Images/ of the size its name gives (32x32 when the name gives none).
+    ///   The program's images, kept in Resources.resx. The first commit has no art, so each is a
+    ///   blank placeholder in Images/ of the size its name gives (32x32 when the name gives none).
     /// </summary>
     internal class Resources
     {

@@ -145,6 +145,7 @@ namespace SyroFen.CytaVik.UI
 			this.lblCalculator.Font = new System.Drawing.Font("Segoe UI", 14F);
 			this.lblCalculator.ForeColor = Colors.TitleColor;
 			this.lblCalculator.Height = 34;
+			this.lblCalculator.Name = "lblCalculator";
 			this.lblCalculator.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 			// 
 			// lblTotal

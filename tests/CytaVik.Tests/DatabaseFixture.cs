@@ -16,7 +16,7 @@ namespace SyroFen.CytaVik.Tests {
 	/// (XDG_DATA_HOME), and outside web requests go to a closed local port.
 	///
 	/// Use: put [Collection("Database")] on the test class and take a DatabaseFixture in its
-	/// constructor if you need Execute or DataFolder. The classes of the collection run one after
+	/// constructor if you need Updated or DataFolder. The classes of the collection run one after
 	/// another on the same database, so a test must not expect it empty.
 	/// </summary>
 	public class DatabaseFixture {
