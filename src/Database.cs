@@ -610,7 +610,10 @@ namespace SyroFen.CytaVik
             try
             {
                 using (MySqlConnection connection = new MySqlConnection(connectionString))
-                using (MySqlCommand command = new MySqlCommand("UPDATE category SET deleted = 1 WHERE id = @id", connection))
+                // The category goes with its subcategories and their subcategories, and with the
+                // products in any of them, as the delete confirmations say.
+                using (MySqlCommand command = new MySqlCommand("UPDATE product p JOIN category c ON c.id = p.category_id LEFT JOIN category c0 ON c0.id = c.parent_id SET p.deleted = 1 WHERE c.id = @id OR c.parent_id = @id OR c0.parent_id = @id; " +
+                    "UPDATE category c LEFT JOIN category c0 ON c0.id = c.parent_id SET c.deleted = 1 WHERE c.id = @id OR c.parent_id = @id OR c0.parent_id = @id", connection))
                 {
                     connection.Open();
                     command.Parameters.AddWithValue("@id", id);

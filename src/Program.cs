@@ -3,6 +3,8 @@ using SyroFen.CytaVik.Modules;
 using SyroFen.CytaVik.Services;
 using SyroFen.CytaVik.UI;
 using System;
+using System.Globalization;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace SyroFen.CytaVik
@@ -12,11 +14,15 @@ namespace SyroFen.CytaVik
         public static Config Config;
         public static Station Station;
         public static Module Modules;
+        public static HttpServer HttpServer;
 
         [STAThread]
         static int Main(string[] args)
         {
             Logger.Start();
+
+            // The till reads and writes numbers in Czech, as on a Czech Windows (the scale's "0,250" kg, prices).
+            CultureInfo.DefaultThreadCurrentCulture = Thread.CurrentThread.CurrentCulture = CultureInfo.GetCultureInfo("cs-CZ");
 
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
@@ -55,6 +61,22 @@ namespace SyroFen.CytaVik
                 if (license.Expires < DateTime.Today.AddDays(-1))
                     return 3;
             }
+
+            PrinterService.Printers = Database.GetEnabledPrinters();
+
+            if (Modules.Plazaro.Enabled)
+                Modules.Plazaro.Start();
+
+            if (Config.HttpServerEnabled)
+            {
+                HttpServer = new HttpServer();
+                HttpServer.Start();
+            }
+
+            Application.Run(new MainForm());
+
+            HttpServer?.Stop();
+            Modules.Plazaro.Stop();
 
             return 0;
         }

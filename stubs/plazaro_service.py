@@ -2,15 +2,18 @@
 """Stand-in for the Plazaro booking service API (https://www.plazaro.com/api/v1), which the
 till's Plazaro module (src/Modules/PlazaroModule.cs) polls. It answers the module's calls under
 /api/v1/cytavik/... from reservations and retail sale accounts it holds in memory, checking the
-X-Api-Key header. Point the till at it with the appSetting plazaroApiUrl =
-http://127.0.0.1:PORT/api/v1.
+X-Api-Key header (401 when wrong). Until POST settings/enable, the data calls answer 403, which
+the module takes as "not enabled" (it enables and retries). Point the till at it with the
+appSetting plazaroApiUrl = http://127.0.0.1:PORT/api/v1.
 
     python3 stubs/plazaro_service.py [--port 8780] [--key KEY] [--data state.json]
 
 --port 0 picks a free port; the first line printed is the API address. --data loads a JSON
 object over the initial state below. Stand-in-only paths (no key needed), for a person or a test:
-    POST   /admin/reservations   {"room_name", "room_type_name", "items": [{"name", "price",
-                                   "amount", "vat_rate"}], ...}  -> the new reservation
+    POST   /admin/reservations   {"room_name", "room_type_name", "service_name", "start", "end",
+                                  "ppr", "items": [{"name", "price", "amount", "vat_rate"}]}
+    POST   /admin/retail-sale-accounts  {"name", "items": [{"type", "name", ...}]}
+                                  -> the new reservation or account (missing fields get defaults)
     DELETE /admin/reservations/ID, /admin/retail-sale-accounts/ID  -> checks out / closes it
     GET    /admin/state           -> everything held, items included
 """
@@ -19,7 +22,7 @@ import json
 import re
 import sys
 import threading
-from datetime import datetime
+from datetime import datetime, timedelta
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from urllib.parse import parse_qs
 
@@ -32,7 +35,7 @@ state = {
                 "company_is_vat_payer": True},
     "reservations": [],
     "retail-sale-accounts": [],
-    "next_id": {"reservations": 1, "retail-sale-accounts": 1},
+    "next_id": {"reservations": 1001, "retail-sale-accounts": 2001},
 }
 lock = threading.Lock()
 KINDS = "(reservations|retail-sale-accounts)"
@@ -64,8 +67,8 @@ def add_items(kind, record, items):
     record["items"] = [l for l in record["items"] if l["amount"] != 0]
 
 
-def public(record, fields):
-    return {k: record.get(k) for k in fields}
+def public(record):
+    return {k: v for k, v in record.items() if k != "items"}
 
 
 class Handler(BaseHTTPRequestHandler):
@@ -103,9 +106,11 @@ class Handler(BaseHTTPRequestHandler):
             kind, id = m.groups()
             if method == "POST" and id is None:
                 data = json.loads(self.body())
-                record = create(kind, {k: v for k, v in data.items() if k != "items"})
-                if kind == "retail-sale-accounts":
-                    record.setdefault("created", datetime.now().strftime("%Y-%m-%d %H:%M:%S"))
+                now = datetime.now()
+                fields = {"reservations": {"room_name": "", "room_type_name": "", "service_name": "", "ppr": 1,
+                                           "start": now.strftime("%Y-%m-%d"), "end": (now + timedelta(days=1)).strftime("%Y-%m-%d")},
+                          "retail-sale-accounts": {"name": "", "created": now.strftime("%Y-%m-%d %H:%M:%S")}}[kind]
+                record = create(kind, {k: data.get(k, v) for k, v in fields.items()})
                 add_items(kind, record, data.get("items", []))
                 return 201, record
             if method == "DELETE" and id is not None and find(kind, id):
@@ -132,16 +137,15 @@ class Handler(BaseHTTPRequestHandler):
         if path == "/settings/subdomain" and method == "GET":
             return 200, {"subdomain": state["subdomain"]}
         if path == "/reservations" and method == "GET":
-            fields = ("id", "room_name", "room_type_name", "service_name", "start", "end", "ppr")
-            return 200, [public(r, fields) for r in state["reservations"]]
+            return 200, [public(r) for r in state["reservations"]]
         if path == "/retail-sale-accounts/open" and method == "GET":
-            return 200, [public(r, ("id", "name", "created")) for r in state["retail-sale-accounts"]]
+            return 200, [public(r) for r in state["retail-sale-accounts"]]
         if path == "/retail-sale-accounts" and method == "POST":
             name = parse_qs(self.body()).get("name", [""])[0]
             if not name:
                 return 422, {"error": "name is required"}
             record = create("retail-sale-accounts", {"name": name, "created": datetime.now().strftime("%Y-%m-%d %H:%M:%S")})
-            return 201, public(record, ("id", "name", "created"))
+            return 201, public(record)
         m = re.fullmatch("/" + KINDS + r"/(\d+)/items", path)
         if m and find(*m.groups()):
             kind, record = m.group(1), find(*m.groups())

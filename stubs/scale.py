@@ -4,7 +4,8 @@
 path as the scale's port in the program (config weightingScale = "TScale QHW",
 weightingScalePortName = the path). Five times a second the scale line of the current weight is
 written to it, e.g. "ST,GS,+000.250kg" for 250 g. Each line read on standard input is a new weight
-in grams; the scale is switched off at the end of the input (Ctrl-D) or by SIGTERM.
+in grams; the scale is switched off at the end of the input (Ctrl-D) or by SIGTERM (to run it
+without input, feed it one that never ends: sleep infinity | python3 stubs/scale.py ...).
 
     python3 stubs/scale.py --port /tmp/cytavik-scale [--grams 250]
 

@@ -5,9 +5,10 @@ namespace SyroFen.CytaVik.Data
     /// </summary>
     public enum StatementInterval
     {
+        // The default: StatementsTab starts from it with its "Ruční" (custom range) button checked.
+        Custom,
         None,
         Day,
-        Month,
-        Custom
+        Month
     }
 }

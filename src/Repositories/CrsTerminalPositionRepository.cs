@@ -48,7 +48,7 @@ namespace SyroFen.CytaVik.Repositories
                                 {
                                     Id = reader.GetInt32("product_id"),
                                     Number = reader.GetInt32("product_number"),
-                                    BarCodes = Product.ParseBarCodes(reader.GetString("product_bar_codes"), '|'),
+                                    BarCodes = Product.ParseBarCodes(reader.IsDBNull(reader.GetOrdinal("product_bar_codes")) ? null : reader.GetString("product_bar_codes"), '|'),
                                     Name = reader.GetString("product_name"),
                                     Price = reader.GetDecimal("product_price"),
                                     Tax = reader.GetDecimal("product_tax"),
@@ -103,7 +103,7 @@ namespace SyroFen.CytaVik.Repositories
                                 {
                                     Id = reader.GetInt32("product_id"),
                                     Number = reader.GetInt32("product_number"),
-                                    BarCodes = Product.ParseBarCodes(reader.GetString("product_bar_codes"), '|'),
+                                    BarCodes = Product.ParseBarCodes(reader.IsDBNull(reader.GetOrdinal("product_bar_codes")) ? null : reader.GetString("product_bar_codes"), '|'),
                                     Name = reader.GetString("product_name"),
                                     Price = reader.GetDecimal("product_price"),
                                     Tax = reader.GetDecimal("product_tax"),
@@ -158,7 +158,7 @@ namespace SyroFen.CytaVik.Repositories
                                 {
                                     Id = reader.GetInt32("product_id"),
                                     Number = reader.GetInt32("product_number"),
-                                    BarCodes = Product.ParseBarCodes(reader.GetString("product_bar_codes"), '|'),
+                                    BarCodes = Product.ParseBarCodes(reader.IsDBNull(reader.GetOrdinal("product_bar_codes")) ? null : reader.GetString("product_bar_codes"), '|'),
                                     Name = reader.GetString("product_name"),
                                     Price = reader.GetDecimal("product_price"),
                                     Tax = reader.GetDecimal("product_tax"),

@@ -166,12 +166,14 @@ namespace SyroFen.CytaVik.Services {
 				if (context.Request.HttpMethod != "GET" && context.Request.HttpMethod != "POST") {
 					context.Response.StatusCode = (int)HttpStatusCode.MethodNotAllowed;
 					context.Response.AddHeader ("Allow", "GET, POST");
+					context.Response.Close ( );
 					return;
 				}
 
 				// Externí zařízení
 				if (context.Request.Url.Port == 5000) {
 					this.HandleCrsTerminalRequest (context);
+					context.Response.Close ( );
 					return;
 				}
 
@@ -581,13 +583,13 @@ namespace SyroFen.CytaVik.Services {
 							orderItem.Name = item.Value;
 							break;
 						case "price":
-							Decimal.TryParse (item.Value, out orderItem.Price);
+							item.Value.TryParseDecimal (out orderItem.Price);
 							break;
 						case "tax":
-							Decimal.TryParse (item.Value, out orderItem.Tax);
+							item.Value.TryParseDecimal (out orderItem.Tax);
 							break;
 						case "quantity":
-							Decimal.TryParse (item.Value, out orderItem.Quantity);
+							item.Value.TryParseDecimal (out orderItem.Quantity);
 							break;
 						case "unit":
 							orderItem.Unit = item.Value;

@@ -81,6 +81,7 @@ namespace SyroFen.CytaVik.UI
 			this.pnlMenu.Height = 52;
 			this.pnlMenu.Padding = new System.Windows.Forms.Padding(6);
 			this.btnBack.Visible = false;
+			this.btnLogout.Visible = false;
 			this.btnBack.Click += new System.EventHandler(this.btnBack_Click);
 			this.btnCash.Click += new System.EventHandler(this.btnCash_Click);
 			this.btnOrders.Click += new System.EventHandler(this.btnOrders_Click);
@@ -123,6 +124,7 @@ namespace SyroFen.CytaVik.UI
 			this.tableAccountsPanel.Dock = System.Windows.Forms.DockStyle.Top;
 			this.tableAccountsPanel.AutoSize = true;
 			this.tableAccountsPanel.MinimumSize = new System.Drawing.Size(0, 43);
+			this.tableAccountsPanel.Name = "tableAccountsPanel";
 			this.tableAccountsPanel.Visible = false;
 			this.tableAccountsPanel.ButtonClicked += new System.EventHandler(this.tableAccountsPanel_ButtonClicked);
 			// 

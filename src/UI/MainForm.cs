@@ -58,11 +58,9 @@ namespace SyroFen.CytaVik.UI
 			// TilesControl divides by its column count, so it never gets less than one tile's width.
 			pnlCategories.Resize += (s, e) => categoryTiles.Size = new Size(Math.Max(pnlCategories.ClientSize.Width, categoryTiles.TileSize.Width), 0);
 			categoryTiles.Size = new Size(Math.Max(pnlCategories.ClientSize.Width, categoryTiles.TileSize.Width), 0);
-			lstItems.Resize += (s, e) => lstItems.Columns[0].Width = Math.Max(lstItems.ClientSize.Width - lstItems.Columns[1].Width, 50);
+			lstItems.Resize += (s, e) => lstItems.Columns[0].Width = Math.Max(lstItems.ClientSize.Width - lstItems.Columns[1].Width - 4, 50);
 
 			btnOrder.Visible = Program.Config.Orders;
-			CashDrawerButton.Visible = PrinterService.CashDrawer;
-			btnLogout.Visible = false;
 
 			ReloadCategories();
 			ReloadTables(true);
@@ -176,8 +174,9 @@ namespace SyroFen.CytaVik.UI
 		public void ReloadTables(bool reloadOrder)
 		{
 			tableAccountsPanel.Clear();
-			tableAccountsPanel.Visible = Program.Modules.Tables.Enabled || Program.Modules.Plazaro.Enabled;
-			var tables = tableAccountsPanel.Visible ? TableRepository.GetAll() : new List<Table>();
+			bool enabled = Program.Modules.Tables.Enabled || Program.Modules.Plazaro.Enabled;
+			tableAccountsPanel.Visible = enabled;
+			var tables = enabled ? TableRepository.GetAll() : new List<Table>();
 			if (table != null && !tables.Any(x => x.Id == table.Id))
 			{
 				table = null;

@@ -9,7 +9,7 @@ using Xunit;
 namespace SyroFen.CytaVik.Tests {
 	/// <summary>
 	/// The shared database of the tests. Once per run it drops and makes again the database
-	/// `cytavik_test` on 127.0.0.1:3306 (user cytavik/cytavik) from src/schema.sql, points
+	/// `cytavik_test` (or the one named by CYTAVIK_TEST_DB, so that runs side by side keep apart) on 127.0.0.1:3306 (user cytavik/cytavik) from src/schema.sql, points
 	/// Database.connectionString at it, and starts as the program does: Logger.Start, the program's
 	/// own Database.UpdateDatabase (its result in Updated), Program.Config, Program.Station and
 	/// Program.Modules. The per-user folder (log, licence file) is DataFolder, emptied at the start
@@ -20,9 +20,10 @@ namespace SyroFen.CytaVik.Tests {
 	/// another on the same database, so a test must not expect it empty.
 	/// </summary>
 	public class DatabaseFixture {
-		public const string ConnectionString = "Server=127.0.0.1; Port=3306; Database=cytavik_test; UID=cytavik; Password=cytavik; Allow User Variables=False";
+		public static readonly string Name = Environment.GetEnvironmentVariable("CYTAVIK_TEST_DB") ?? "cytavik_test";
+		public static readonly string ConnectionString = "Server=127.0.0.1; Port=3306; Database=" + Name + "; UID=cytavik; Password=cytavik; Allow User Variables=False";
 
-		public readonly string DataFolder = Path.Combine(Path.GetTempPath(), "cytavik-test");
+		public readonly string DataFolder = Path.Combine(Path.GetTempPath(), Name);
 		public readonly bool Updated;
 
 		public DatabaseFixture() {
@@ -31,9 +32,9 @@ namespace SyroFen.CytaVik.Tests {
 			WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9", true);
 			Logger.Start();
 
-			using (var connection = new MySqlConnection(ConnectionString.Replace("Database=cytavik_test; ", ""))) {
+			using (var connection = new MySqlConnection(ConnectionString.Replace("Database=" + Name + "; ", ""))) {
 				connection.Open();
-				new MySqlCommand("DROP DATABASE IF EXISTS cytavik_test; CREATE DATABASE cytavik_test CHARACTER SET utf8mb4 COLLATE utf8mb4_czech_ci; USE cytavik_test; "
+				new MySqlCommand($"DROP DATABASE IF EXISTS {Name}; CREATE DATABASE {Name} CHARACTER SET utf8mb4 COLLATE utf8mb4_czech_ci; USE {Name}; "
 					+ File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "schema.sql")), connection).ExecuteNonQuery();
 			}
 

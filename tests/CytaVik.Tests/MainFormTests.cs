@@ -1,0 +1,263 @@
+using System;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using MySql.Data.MySqlClient;
+using SyroFen.CytaVik.Data;
+using SyroFen.CytaVik.Services;
+using SyroFen.CytaVik.UI;
+using SyroFen.CytaVik.UI.Controls;
+using SyroFen.CytaVik.UI.Screens;
+using Xunit;
+using static SyroFen.CytaVik.Tests.AdministrationTests;
+
+namespace SyroFen.CytaVik.Tests {
+	/// <summary>
+	/// The main window under Xvfb, through its own code. Its dialogs are answered in turn by the
+	/// steps given to WithWindow (AdministrationTests.Modal), clicking controls found by name.
+	/// </summary>
+	[Collection("Database")]
+	public class MainFormTests {
+		static int products;
+
+		public MainFormTests(DatabaseFixture fixture) {
+			var config = Program.Config;
+			config.FirstRun = config.RequireLogin = config.Orders = config.PaymentForm = config.Currencies = config.TerminalEnabled = false;
+			config.ForcePaymentMethod = PaymentMethod.None;
+			config.WeightingScale = "";
+			PrinterService.Printers = Database.GetEnabledPrinters();
+		}
+
+		[Fact]
+		public void SaleOfTwoProductsPaidInCashStoresTheReceipt() {
+			SimpleProduct beer = Product("Pivo", 45), lemonade = Product("Limonáda", 35);
+			WithWindow(window => {
+				window.AddProduct(beer);
+				window.AddProduct(lemonade);
+				window.AddProduct(beer);
+				Click(window, "btnPay");
+
+				var receipt = Database.GetReceipt(Database.GetLastReceipt().Id);
+				Assert.Equal(125m, receipt.Price);
+				Assert.Equal(PaymentMethod.Cash, receipt.PaymentMethod);
+				Assert.Equal(new[] { lemonade.Name + " 1", beer.Name + " 2" }, receipt.Items.Select(x => x.Name + " " + x.Quantity.ToString("0")).OrderBy(x => x));
+				Assert.Empty(MainForm.Items);
+				Click(window, "btnReceipts");
+				Assert.Equal(receipt.Id, window.Controls.OfType<ReceiptScreen>().Single().Receipt.Id);
+			}, Click<PaymentMethodForm>("btnPayInCash"));
+		}
+
+		[Fact]
+		public void ScreensOpenAndCloseBackToSelling() {
+			WithWindow(window => {
+				foreach (var button in new[] { "btnCash", "btnOrders", "btnReceipts" }) {
+					Click(window, button);
+					var screen = window.Controls.OfType<BaseScreen>().Single(x => x.Visible);
+					Click(window, "btnBack");
+					Assert.False(screen.Visible);
+				}
+			});
+		}
+
+		[Fact]
+		public void BillSentToATableIsItsOrder() {
+			Database.UpdateConfig("moduleTables", true);
+			var table = new Table { Name = "Stůl " + ++products };
+			table.Id = Database.InsertTable(table);
+			var soup = Product("Polévka", 59);
+			Program.Config.Orders = true;
+			WithWindow(window => {
+				window.AddProduct(soup);
+				window.AddProduct(soup);
+				TableButton(window, table.Name).PerformClick();
+				Click(window, "btnOrder");
+				int orderId = Database.GetTableLastOrderId(table.Id);
+				Assert.Equal(2m, Database.GetOrder(orderId).Items.Single().Quantity);
+
+				// A piece taken off an ordered line is taken off the order when it is sent.
+				window.Storno(0);
+				Click(window, "btnOrder");
+				Assert.Equal(1m, Database.GetOrder(orderId).Items.Single().Quantity);
+
+				TableButton(window, "Prodej").PerformClick();
+				Assert.Empty(MainForm.Items);
+				TableButton(window, table.Name).PerformClick();
+				Assert.Equal(soup.Name, MainForm.Items.Single().Name);
+			});
+			Database.UpdateConfig("moduleTables", false);
+		}
+
+		[Fact]
+		public void StornoTakesAPieceOffAndRecordsIt() {
+			var coffee = Product("Káva", 49);
+			WithWindow(window => {
+				for (int i = 0; i < 3; i++) window.AddProduct(coffee);
+				window.Storno(0);
+				Assert.Equal(2m, MainForm.Items.Single().Quantity);
+				var cancellation = Database.GetCancellations(DateTime.Today, DateTime.Now.AddMinutes(1)).Single(x => x.Name == coffee.Name);
+				Assert.Equal(new[] { 1m, 2m }, new[] { cancellation.Quantity, cancellation.RemainingQuantity });
+			});
+		}
+
+		[Fact]
+		public void SplitPaysTheChosenLinesAndLeavesTheRest() {
+			SimpleProduct beer = Product("Pivo", 45), soup = Product("Polévka", 59);
+			WithWindow(window => {
+				window.AddProduct(beer);
+				window.AddProduct(beer);
+				window.AddProduct(soup);
+				Click(window, "btnSplit");
+				Assert.Equal(90m, Database.GetLastReceipt().Price);
+				Assert.Equal(soup.Name, MainForm.Items.Single().Name);
+			}, On<SplitPaymentForm>(form => { RightClick(form, "lstItems", 0); Click(form, "btnPaySelectedItems"); }),
+				Click<PaymentMethodForm>("btnPayInCash"), Click<SplitPaymentForm>("btnClose"));
+		}
+
+		[Fact]
+		public void CardPaymentIsChargedOnTheTerminal() {
+			var soup = Product("Polévka", 59);
+			using (new Terminal())
+				WithWindow(window => {
+					window.AddProduct(soup);
+					Click(window, "btnPay");
+					var receipt = Database.GetLastReceipt();
+					Assert.Equal(PaymentMethod.Card, receipt.PaymentMethod);
+					Assert.Equal(59m, receipt.Price);
+					using (var connection = new MySqlConnection(DatabaseFixture.ConnectionString)) {
+						connection.Open();
+						Assert.Contains("\"ResponseCode\":\"00\"", (string)new MySqlCommand("SELECT payment_data FROM receipt WHERE id = " + receipt.Id, connection).ExecuteScalar());
+					}
+				}, Click<PaymentMethodForm>("btnPayWithCard"));
+		}
+
+		[Fact]
+		public void DeclinedCardPaymentStoresNoReceipt() {
+			var car = Product("Auto", 20000);
+			using (new Terminal())
+				WithWindow(window => {
+					window.AddProduct(car);
+					var last = Database.GetLastReceipt()?.Id;
+					Click(window, "btnPay");
+					Assert.Equal(last, Database.GetLastReceipt()?.Id);
+					Assert.Equal(car.Name, MainForm.Items.Single().Name);
+				}, Click<PaymentMethodForm>("btnPayWithCard"),
+					new Step { Fits = form => form is TerminalForm && Find<Label>(form, "lblStatus").Text.Contains("zamítnuta"), Act = form => form.CancelButton.PerformClick() },
+					Click<PaymentMethodForm>("btnCancel"));
+		}
+
+		[Fact]
+		public void WeightFromTheScaleIsTheQuantityOfAWeighedItem() {
+			Assert.True((Environment.GetEnvironmentVariable("LD_PRELOAD") ?? "").Contains("libptyserial.so"), "Mono opens the stand-in scale only with stubs/ptyserial.c preloaded");
+			// The program runs in Czech, where the scale's "0.250" kg is read as "0,250".
+			CultureInfo.DefaultThreadCurrentCulture = CultureInfo.GetCultureInfo("cs-CZ");
+			var cheese = Product("Sýr", 200, "kg");
+			var port = Path.Combine(Path.GetTempPath(), "cytavik-scale-" + Guid.NewGuid().ToString("N"));
+			var scale = Run("scale.py", "--port " + port + " --grams 250");
+			try {
+				PumpUntil(() => File.Exists(port));
+				Program.Config.WeightingScale = "TScale QHW";
+				Program.Config.WeightingScalePortName = port;
+				Program.Config.WeightingScaleBaudRate = 9600;
+				WithWindow(window => {
+					var display = Find<Label>(window, "lblCalculator");
+					PumpUntil(() => display.Text.Length > 0);
+					window.AddProduct(cheese);
+					Assert.Equal(0.25m, MainForm.Items.Single().Quantity);
+				});
+			} finally {
+				scale.StandardInput.Close();
+				scale.WaitForExit();
+				CultureInfo.DefaultThreadCurrentCulture = null;
+			}
+		}
+
+		[Fact]
+		public void WrongPasswordIsRefused() {
+			Database.InsertUser(new User { Username = "Pokladní", Password = "1234" });
+			Program.Config.RequireLogin = true;
+			bool refused = false;
+			using (var modal = new Modal(On<PasswordForm>(form => { form.Controls.OfType<TextBox>().Single().Text = "4321"; form.AcceptButton.PerformClick(); }),
+				new Step { Fits = form => form is PasswordForm && form.Controls.OfType<Label>().Any(x => x.Visible && x.Text == "Nesprávné heslo."), Act = form => { refused = true; form.CancelButton.PerformClick(); } })) {
+				var window = new MainForm();
+				window.Show();
+				PumpUntil(() => window.IsDisposed);
+				modal.Done();
+				Assert.True(refused);
+				Assert.Null(window.LoggedUser);
+			}
+		}
+
+		static SimpleProduct Product(string name, decimal price, string unit = "ks") {
+			return Database.GetSimpleProduct(Database.InsertProduct(new Product { Name = name + " " + ++products, Price = price, Tax = 21, Unit = unit, Valid = true }));
+		}
+
+		static void WithWindow(Action<MainForm> act, params Step[] steps) {
+			using (var modal = new Modal(steps))
+			using (var window = new MainForm()) {
+				window.Show();
+				Application.DoEvents();
+				act(window);
+				modal.Done();
+				window.Close();
+			}
+		}
+
+		static void Click(Control parent, string name) {
+			Find<Button>(parent, name).PerformClick();
+		}
+
+		static void RightClick(Control parent, string name, int index) {
+			var list = Find<ListView>(parent, name);
+			var bounds = list.Items[index].Bounds;
+			typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Right, 1, bounds.X + 5, bounds.Y + bounds.Height / 2, 0) });
+		}
+
+		static TableAccountButton TableButton(MainForm window, string name) {
+			return Find<TableAccountsPanel>(window, "tableAccountsPanel").Controls.OfType<TableAccountButton>().Single(x => x.Text == name);
+		}
+
+		static void PumpUntil(Func<bool> done) {
+			for (var end = DateTime.Now.AddSeconds(15); !done(); Thread.Sleep(20)) {
+				Assert.True(DateTime.Now < end, "timed out");
+				Application.DoEvents();
+			}
+		}
+
+		static Process Run(string script, string arguments) {
+			var stubs = AppDomain.CurrentDomain.BaseDirectory;
+			while (!Directory.Exists(Path.Combine(stubs, "stubs"))) stubs = Path.GetDirectoryName(stubs);
+			return Process.Start(new ProcessStartInfo("python3", Path.Combine(stubs, "stubs", script) + " " + arguments) { UseShellExecute = false, RedirectStandardInput = true });
+		}
+
+		sealed class Terminal : IDisposable {
+			readonly Process process;
+
+			public Terminal() {
+				var listener = new TcpListener(IPAddress.Loopback, 0);
+				listener.Start();
+				int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+				listener.Stop();
+				process = Run("terminal.py", "--port " + port + " --password tajne");
+				Program.Config.TerminalEnabled = true;
+				Program.Config.TerminalAddress = "127.0.0.1:" + port;
+				Program.Config.TerminalPassword = "tajne";
+				PumpUntil(() => { try { new TcpClient("127.0.0.1", port).Close(); return true; } catch (SocketException) { return false; } });
+			}
+
+			public void Dispose() {
+				process.Kill();
+			}
+		}
+
+		static Step Click<T>(string button) where T : Form {
+			return On<T>(form => Click(form, button));
+		}
+	}
+}
