@@ -488,6 +488,8 @@ namespace SyroFen.CytaVik {
 									Id = reader.GetInt32("id"),
 									Name = reader.GetString("name"),
 									Price = reader.GetDecimal("price"),
+									Quantity = reader.GetDecimal("quantity"),
+									Unit = reader.GetString("unit"),
 									Tax = reader.GetDecimal("tax")
 								});
 							}

@@ -258,7 +258,7 @@ namespace SyroFen.CytaVik
             try
             {
                 using (MySqlConnection connection = new MySqlConnection(connectionString))
-                using (MySqlCommand insert = new MySqlCommand("INSERT INTO printer (station_id, name, manufacturer, model, disabled, print_receipts, print_receipt_barcode, receipt_copies, print_info, print_bold, cash_drawer, chartable, encoding, line_spacing, chars_per_line) VALUES (@station_id, @name, @manufacturer, @model, @disabled, @print_receipts, @print_receipt_barcode, @receipt_copies, @print_info, @print_bold, @cash_drawer, @chartable, @encoding, @line_spacing, @chars_per_line)", connection))
+                using (MySqlCommand insert = new MySqlCommand("INSERT INTO printer (station_id, name, manufacturer, model, disabled, print_receipts, print_receipt_barcode, print_orders, receipt_copies, print_info, print_bold, cash_drawer, chartable, encoding, line_spacing, chars_per_line) VALUES (@station_id, @name, @manufacturer, @model, @disabled, @print_receipts, @print_receipt_barcode, @print_orders, @receipt_copies, @print_info, @print_bold, @cash_drawer, @chartable, @encoding, @line_spacing, @chars_per_line)", connection))
                 {
                     connection.Open();
 
@@ -269,6 +269,7 @@ namespace SyroFen.CytaVik
                     insert.Parameters.AddWithValue("@disabled", !printer.Enabled);
                     insert.Parameters.AddWithValue("@print_receipts", printer.PrintReceipts);
                     insert.Parameters.AddWithValue("@print_receipt_barcode", printer.PrintReceiptBarcode);
+                    insert.Parameters.AddWithValue("@print_orders", printer.PrintOrders);
                     insert.Parameters.AddWithValue("@receipt_copies", printer.ReceiptCopies);
                     insert.Parameters.AddWithValue("@print_info", printer.PrintInfo);
                     insert.Parameters.AddWithValue("@print_bold", printer.PrintBold);

@@ -8,6 +8,7 @@ namespace SyroFen.CytaVik.UI
 		private SyroFen.CytaVik.UI.Controls.FlatButton btnCash;
 		private SyroFen.CytaVik.UI.Controls.FlatButton btnOrders;
 		private SyroFen.CytaVik.UI.Controls.FlatButton btnReceipts;
+		private SyroFen.CytaVik.UI.Controls.FlatButton btnPlazaro;
 		private SyroFen.CytaVik.UI.Controls.FlatButton btnAdministration;
 		private SyroFen.CytaVik.UI.Controls.FlatButton btnLogout;
 		public SyroFen.CytaVik.UI.Controls.FlatButton CashDrawerButton;
@@ -56,6 +57,7 @@ namespace SyroFen.CytaVik.UI
 			this.btnCash = MenuButton("btnCash", "Kasa");
 			this.btnOrders = MenuButton("btnOrders", "Objednávky");
 			this.btnReceipts = MenuButton("btnReceipts", "Účtenky");
+			this.btnPlazaro = MenuButton("btnPlazaro", "Plazaro");
 			this.btnAdministration = MenuButton("btnAdministration", "Administrace");
 			this.CashDrawerButton = MenuButton("CashDrawerButton", "Otevřít zásuvku");
 			this.btnLogout = MenuButton("btnLogout", "Odhlásit");
@@ -76,7 +78,7 @@ namespace SyroFen.CytaVik.UI
 			// 
 			// pnlMenu
 			// 
-			this.pnlMenu.Controls.AddRange(new System.Windows.Forms.Control[] { this.btnBack, this.btnCash, this.btnOrders, this.btnReceipts, this.btnAdministration, this.CashDrawerButton, this.btnLogout });
+			this.pnlMenu.Controls.AddRange(new System.Windows.Forms.Control[] { this.btnBack, this.btnCash, this.btnOrders, this.btnReceipts, this.btnPlazaro, this.btnAdministration, this.CashDrawerButton, this.btnLogout });
 			this.pnlMenu.Dock = System.Windows.Forms.DockStyle.Top;
 			this.pnlMenu.Height = 52;
 			this.pnlMenu.Padding = new System.Windows.Forms.Padding(6);
@@ -86,6 +88,7 @@ namespace SyroFen.CytaVik.UI
 			this.btnCash.Click += new System.EventHandler(this.btnCash_Click);
 			this.btnOrders.Click += new System.EventHandler(this.btnOrders_Click);
 			this.btnReceipts.Click += new System.EventHandler(this.btnReceipts_Click);
+			this.btnPlazaro.Click += new System.EventHandler(this.btnPlazaro_Click);
 			this.btnAdministration.Click += new System.EventHandler(this.btnAdministration_Click);
 			this.CashDrawerButton.Click += new System.EventHandler(this.CashDrawerButton_Click);
 			this.btnLogout.Click += new System.EventHandler(this.btnLogout_Click);

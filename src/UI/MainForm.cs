@@ -47,6 +47,7 @@ namespace SyroFen.CytaVik.UI
 		private CashScreen cashScreen;
 		private OrdersScreen ordersScreen;
 		private ReceiptScreen receiptScreen;
+		private PlazaroScreen plazaroScreen;
 
 		public MainForm()
 		{
@@ -61,6 +62,8 @@ namespace SyroFen.CytaVik.UI
 			lstItems.Resize += (s, e) => lstItems.Columns[0].Width = Math.Max(lstItems.ClientSize.Width - lstItems.Columns[1].Width - 4, 50);
 
 			btnOrder.Visible = Program.Config.Orders;
+			CashDrawerButton.Visible = PrinterService.CashDrawer;
+			btnPlazaro.Visible = Program.Modules.Plazaro.Enabled;
 
 			ReloadCategories();
 			ReloadTables(true);
@@ -109,6 +112,8 @@ namespace SyroFen.CytaVik.UI
 					Database.UpdateConfig("firstRun", false);
 					Controls.Remove(guide);
 					ReloadCategories();
+					// The demo data turns the Tables module on.
+					ReloadTables(true);
 				};
 				Controls.Add(guide);
 				guide.BringToFront();
@@ -135,7 +140,8 @@ namespace SyroFen.CytaVik.UI
 		protected override void OnKeyPress(KeyPressEventArgs e)
 		{
 			base.OnKeyPress(e);
-			if (screen != null || e.Handled) return;
+			// While the first-run guide shows, keys go to its API key box.
+			if (screen != null || e.Handled || Program.Config.FirstRun) return;
 
 			char c = e.KeyChar;
 			if (char.IsDigit(c)) calculator.AddNumber(c - '0');
@@ -459,6 +465,8 @@ namespace SyroFen.CytaVik.UI
 			}
 			newScreen.BringToFront();
 			newScreen.Visible = true;
+			// CashScreen reloads its data on Invalidated.
+			newScreen.Invalidate();
 			screen = newScreen;
 			pnlSale.Visible = false;
 			btnBack.Visible = true;
@@ -602,8 +610,25 @@ namespace SyroFen.CytaVik.UI
 		private void btnReceipts_Click(object sender, EventArgs e)
 		{
 			if (receiptScreen == null) receiptScreen = new ReceiptScreen(Screen_Close);
+			// After a restart the screen shows the last stored receipt.
+			if (lastReceipt == null) lastReceipt = Database.GetReceipt(Database.GetLastReceipt()?.Id ?? 0);
 			receiptScreen.Receipt = lastReceipt;
 			ShowScreen(receiptScreen);
+		}
+
+		private void btnPlazaro_Click(object sender, EventArgs e)
+		{
+			if (plazaroScreen == null)
+			{
+				string subdomain = Program.Modules.Plazaro.GetSubdomain();
+				if (subdomain == null)
+				{
+					MessageBox.Show("Nepodařilo se spojit se systémem Plazaro.", "Chyba", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					return;
+				}
+				plazaroScreen = new PlazaroScreen(Screen_Close, "https://" + subdomain + ".plazaro.com");
+			}
+			ShowScreen(plazaroScreen);
 		}
 
 		private void btnAdministration_Click(object sender, EventArgs e)

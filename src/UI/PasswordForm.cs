@@ -18,7 +18,7 @@ namespace SyroFen.CytaVik.UI
 
         public PasswordForm(string prompt)
         {
-            var lblPrompt = new Label { AutoSize = true, MaximumSize = new Size(300, 0), Location = new Point(12, 12), Text = prompt };
+            var lblPrompt = new Label { Size = new Size(300, 45), Location = new Point(12, 12), Text = prompt };
             txtPassword = new TextBox { Location = new Point(12, 60), Width = 300, UseSystemPasswordChar = true };
             lblError = new Label { AutoSize = true, Location = new Point(12, 86), ForeColor = Colors.Danger, Text = "Nesprávné heslo.", Visible = false };
             var btnOk = new Button { Location = new Point(156, 110), Size = new Size(75, 27), Text = "OK" };

@@ -128,7 +128,9 @@ namespace SyroFen.CytaVik.UI.Screens
 			g.DrawString("Celková tržba", this.Font, Brushes.Title, new PointF(Padding.Left + x, y));
 			g.DrawString(balance.ToString("C", Program.Config.Locale), numberFont, Brushes.White, new PointF(Padding.Left + x, y + 14));
 
-			CounterButton.Visible = false;
+			// Set once, not hidden and shown again on every paint: under Mono that toggle invalidates
+			// the screen, whose Invalidated reloads and repaints it without end.
+			CounterButton.Visible = totals.ContainsKey(PaymentMethod.Cash);
 			foreach (var kv in totals)
 			{
 				string name;
@@ -172,7 +174,6 @@ namespace SyroFen.CytaVik.UI.Screens
 					CounterButton.Location = new Point(Padding.Left + x - CounterButton.Padding.Left, y - CounterButton.Padding.Top);
 					CounterButton.Size = new Size(150, 48);
 					CounterButton.Tag = value;
-					CounterButton.Visible = true;
 				}
 				else
 				{

@@ -511,6 +511,7 @@ namespace SyroFen.CytaVik.UI.Settings {
             Receipt receipt = new Receipt();
             receipt.DateTime = DateTime.Now;
             receipt.Number = "TEST";
+            receipt.Price = 99.0M;
             receipt.Items = new List<ReceiptItem>(new[] {
                                                             new ReceiptItem {
                                                                                 Name = "Testovací položka",
