@@ -689,7 +689,7 @@ namespace SyroFen.CytaVik.Services {
 				throw new HttpException (HttpStatusCode.BadRequest);
 			}
 
-			Database.MoveOrder (tableId, newTableId);
+			Database.MoveOrder (Database.GetTableLastOrderId (tableId), newTableId);
 
 			var textWriter = new StringWriter ( );
 			using (var writer = new JsonTextWriter (textWriter)) {

@@ -109,17 +109,20 @@ namespace SyroFen.CytaVik.Tests {
 
 		[Fact]
 		public void OrdersAreMovedCancelledAndPaidByLink() {
-			int from = NewTable(), to = NewTable();
+			var items = new List<SimpleOrderItem> { new SimpleOrderItem { Name = "Kofola", Price = 35, Tax = 21, Quantity = 2, Unit = "ks" } };
+			// An order with no table first, so that the tables' order ids differ from their table ids.
+			int other = Database.InsertOrder(items, (Table)null, false), from = NewTable(), to = NewTable();
 			Text("POST", "order", "table_id=" + from + Item(0, "Pivo", "45", 2), HttpStatusCode.Created);
-			Text("GET", "move-order/" + Json("table-order/" + from)["id"] + "/" + to);
+			Text("POST", "order", "table_id=" + to + Item(0, "Rum", "60", 1), HttpStatusCode.Created);
+			Text("GET", "move-order/" + from + "/" + to);
 			Text("GET", "table-order/" + from, status: HttpStatusCode.NotFound);
-			Assert.Equal(new[] { "Pivo 2" }, Lines(Json("table-order/" + to)["items"]));
+			Assert.Equal(new[] { "Rum 1", "Pivo 2" }, Lines(Json("table-order/" + to)["items"]));
+			Assert.False(Database.GetOrder(other).Canceled);
 
 			Text("POST", "cancel-order", "table_id=" + to, HttpStatusCode.NoContent);
 			Text("POST", "cancel-order", "table_id=" + to, HttpStatusCode.InternalServerError);
 			Text("GET", "table-order/" + to, status: HttpStatusCode.NotFound);
 
-			var items = new List<SimpleOrderItem> { new SimpleOrderItem { Name = "Kofola", Price = 35, Tax = 21, Quantity = 2, Unit = "ks" } };
 			int canceled = Database.InsertOrder(items, (Table)null, false), paid = Database.InsertOrder(items, (Table)null, false);
 			Assert.Equal("{}", Text("GET", "order-cancel/" + canceled));
 			Assert.True(Database.GetOrder(canceled).Canceled);
