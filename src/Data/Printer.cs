@@ -257,7 +257,13 @@ namespace SyroFen.CytaVik.Data
                 {
                     WriteLine(Center, Bold, "STORNO", endBold, Left);
                 }
-                Line("Účtenka č.", receipt.Number);
+                // Paid by invoice, the till issues no document: an informative slip of the items.
+                if (receipt.PaymentMethod == PaymentMethod.Invoice)
+                {
+                    WriteLine(Center, Bold, "INFORMATIVNÍ LÍSTEK", endBold, Left);
+                    WriteLine("Není daňovým dokladem, bude vystavena faktura.");
+                }
+                else Line("Účtenka č.", receipt.Number);
                 Line("Datum vystavení", receipt.DateTime.ToString("d. M. yyyy HH:mm", config.Locale));
                 if (config.PrintTaxDate)
                 {

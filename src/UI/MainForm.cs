@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace SyroFen.CytaVik.UI
@@ -39,8 +40,16 @@ namespace SyroFen.CytaVik.UI
 		/// </summary>
 		private List<SimpleOrderItem> orderedItems = new List<SimpleOrderItem>();
 		private Table table;
+		/// <summary>
+		/// The wine dispenser's card whose own order the bill shows, read on the RFID reader.
+		/// </summary>
+		private CrsTerminalCard card;
 		private int orderId;
-		private Category category;
+		/// <summary>
+		/// The categories opened from the top level down: their tiles stay selected before the
+		/// last one's subcategories, and the last one's products show.
+		/// </summary>
+		private readonly List<Category> path = new List<Category>();
 		private string search = "";
 		private Receipt lastReceipt;
 		private BaseScreen screen;
@@ -65,6 +74,8 @@ namespace SyroFen.CytaVik.UI
 			CashDrawerButton.Visible = PrinterService.CashDrawer;
 			btnPlazaro.Visible = Program.Modules.Plazaro.Enabled;
 
+			// The till starts on the default category group.
+			path.AddRange(Database.GetCategories().Where(x => x.Default));
 			ReloadCategories();
 			ReloadTables(true);
 
@@ -75,11 +86,12 @@ namespace SyroFen.CytaVik.UI
 				if (e.Value > 0)
 				{
 					calculator.Value = e.Value / 1000m;
+					// Shown to the gram: 0,250 kg.
+					calculator.ValueDecimals = 4;
 					calculator.Unit = "kg";
 				}
 				UpdateCalculator();
 			});
-			RestartWeightingScaleService();
 
 			if (Database.GetConfigValue("rfidReader") == "1")
 			{
@@ -97,6 +109,9 @@ namespace SyroFen.CytaVik.UI
 		protected override void OnShown(EventArgs e)
 		{
 			base.OnShown(e);
+			// Started once the window can take the scale's first report: it reports only changes.
+			RestartWeightingScaleService();
+			if (rfidReaderService?.IsConnected == true) new Thread(ReadCards) { IsBackground = true }.Start();
 
 			if (Program.Config.RequireLogin && !Login())
 			{
@@ -157,19 +172,44 @@ namespace SyroFen.CytaVik.UI
 			UpdateCalculator();
 		}
 
+		/// <summary>
+		/// Enter after a typed or scanned code adds its item, whatever control has the focus, and
+		/// does not click a focused button.
+		/// </summary>
+		protected override bool ProcessDialogKey(Keys keyData)
+		{
+			if (keyData != Keys.Enter || screen != null || Program.Config.FirstRun || calculator.LastChange == DateTime.MinValue)
+				return base.ProcessDialogKey(keyData);
+
+			AddTypedItem();
+			UpdateCalculator();
+			return true;
+		}
+
 		#region Public members used by Administration
 
 		public void ReloadCategories()
 		{
-			var tiles = Database.GetCategories().Select(x => new Tile(x, categoryTile_Paint) { Selected = x.Id == category?.Id }).ToList();
-			if (!tiles.Any(x => x.Selected)) category = null;
+			var tiles = new List<Tile>();
+			var children = Database.GetCategories();
+			int depth = 0;
+			// Each opened category that still exists keeps its tile; the rest of the path closes.
+			for (int index; depth < path.Count && (index = children.IndexOf(path[depth])) >= 0; depth++)
+			{
+				path[depth] = children[index];
+				tiles.Add(new Tile(path[depth], categoryTile_Paint) { Selected = true });
+				children = Database.GetCategories(path[depth].Id);
+			}
+			path.RemoveRange(depth, path.Count - depth);
+			tiles.AddRange(children.Select(x => new Tile(x, categoryTile_Paint)));
 			categoryTiles.Tiles = tiles;
+			categoryTiles.Invalidate();
 			ReloadProducts();
 		}
 
 		public void ReloadProducts()
 		{
-			productsPanel.Products = Database.GetSimpleProducts(category?.Id ?? 0, search);
+			productsPanel.Products = Database.GetSimpleProducts(path.LastOrDefault()?.Id ?? 0, search);
 			productsPanel.UnderlineProducts = search.Length == 0 ? Database.GetHotProducts() : null;
 		}
 
@@ -314,21 +354,35 @@ namespace SyroFen.CytaVik.UI
 
 		#region Tables and orders
 
-		private void SelectTable(Table newTable)
+		/// <summary>
+		/// The bill is an order's: the selected table's or the read card's.
+		/// </summary>
+		private bool OnAccount => table != null || card != null;
+
+		private void SelectTable(Table newTable, CrsTerminalCard newCard = null)
 		{
 			// Items picked before a table is chosen go to that table.
-			var carried = table == null ? items : new List<SimpleOrderItem>();
-			if (table != null && !SendOrder()) return;
+			var carried = OnAccount ? new List<SimpleOrderItem>() : items;
+			if (OnAccount && !SendOrder()) return;
 
 			table = newTable;
+			card = newCard;
 			LoadOrder();
 			foreach (var item in carried) AddItem(item);
 		}
 
 		private void LoadOrder()
 		{
-			orderId = table == null ? 0 : Database.GetTableLastOrderId(table.Id);
+			orderId = table != null ? Database.GetTableLastOrderId(table.Id) : card?.Order.Id ?? 0;
 			var order = orderId == 0 ? null : Database.GetOrder(orderId);
+			// A card's order paid in full leaves the card, so that the dispenser's next dose starts a new one.
+			if (card != null && order?.Closed != false)
+			{
+				CrsTerminalCardRepository.ClearOrder(card.Id);
+				card = null;
+				orderId = 0;
+				order = null;
+			}
 			orderedItems = order == null ? new List<SimpleOrderItem>() :
 				order.Items.Where(x => x.UnpaidQuantity > 0).Select(x => new SimpleOrderItem(x) { Quantity = x.UnpaidQuantity }).ToList();
 			items = Copy(orderedItems);
@@ -364,7 +418,8 @@ namespace SyroFen.CytaVik.UI
 
 		private void Plazaro_OrdersReloadRequested(Modules.Module sender, int[] ids)
 		{
-			Post(() => { if (table != null && ids.Contains(orderId) && GetChanges().Count == 0) LoadOrder(); });
+			// A table with no order yet may have got one.
+			Post(() => { if (table != null && (orderId == 0 || ids.Contains(orderId)) && GetChanges().Count == 0) LoadOrder(); });
 		}
 
 		private void Plazaro_TablesReloadRequested(Modules.Module sender)
@@ -384,7 +439,7 @@ namespace SyroFen.CytaVik.UI
 		private void Pay()
 		{
 			Order order = null;
-			if (table != null)
+			if (OnAccount)
 			{
 				if (!SendOrder() || orderId == 0) return;
 				order = Database.GetOrder(orderId);
@@ -412,7 +467,7 @@ namespace SyroFen.CytaVik.UI
 			PrinterService.PrintReceipt(lastReceipt);
 			Database.SetReceiptPrinted(id);
 
-			if (table != null) LoadOrder();
+			if (OnAccount) LoadOrder();
 			else
 			{
 				items.Clear();
@@ -423,7 +478,7 @@ namespace SyroFen.CytaVik.UI
 
 		private void Split()
 		{
-			if (table != null)
+			if (OnAccount)
 			{
 				if (!SendOrder() || orderId == 0) return;
 				using (var form = new SplitPaymentForm(Database.GetOrder(orderId)))
@@ -512,6 +567,39 @@ namespace SyroFen.CytaVik.UI
 			CashDrawerButton.Visible = PrinterService.CashDrawer;
 		}
 
+		/// <summary>
+		/// Polls the RFID reader while it is connected; a card laid on it opens its account.
+		/// </summary>
+		private void ReadCards()
+		{
+			for (string last = null; !IsDisposed && rfidReaderService.IsConnected; Thread.Sleep(200))
+			{
+				string uid = rfidReaderService.ReadCardNumber();
+				if (uid != null && uid != last) Post(() => OpenCard(uid));
+				last = uid;
+			}
+			// A read that fails as the window closes may open the reader's port again.
+			rfidReaderService.Disconnect();
+		}
+
+		/// <summary>
+		/// Opens the account of a wine dispenser's card as the dispenser charges it: the card's
+		/// open order, or else the order of the table named like the card's customer.
+		/// </summary>
+		private void OpenCard(string uid)
+		{
+			var newCard = CrsTerminalCardRepository.GetByUid(uid);
+			var cardTable = newCard?.Customer == null ? null : TableRepository.GetFirstByName(newCard.Customer.Name);
+			if (newCard?.Order == null && cardTable == null)
+			{
+				MessageBox.Show(newCard == null ? "Karta " + uid + " není v evidenci." : "Karta " + uid + " nemá otevřený účet.", "Karta", MessageBoxButtons.OK, MessageBoxIcon.Information);
+				return;
+			}
+
+			SelectTable(newCard.Order == null ? cardTable : null, newCard.Order == null ? null : newCard);
+			ReloadTables(false);
+		}
+
 		private void Post(Action action)
 		{
 			if (IsHandleCreated && !IsDisposed) BeginInvoke(action);
@@ -528,15 +616,15 @@ namespace SyroFen.CytaVik.UI
 		}
 
 		/// <summary>
-		/// Shows the clicked category's products; clicking the selected category again shows all.
+		/// Opens the clicked category: its products show and its subcategories get tiles.
+		/// Clicking an opened category closes it and those below it.
 		/// </summary>
 		private void categoryTiles_TileClicked(TilesControl sender, TileClickedEventArgs e)
 		{
-			var clicked = (Category)e.Tile.Item;
-			category = clicked.Id == category?.Id ? null : clicked;
-			foreach (var tile in categoryTiles.Tiles) tile.Selected = tile == e.Tile && category != null;
-			categoryTiles.Invalidate();
-			ReloadProducts();
+			int index = path.IndexOf((Category)e.Tile.Item);
+			if (index < 0) path.Add((Category)e.Tile.Item);
+			else path.RemoveRange(index, path.Count - index);
+			ReloadCategories();
 		}
 
 		private void productsPanel_ProductClicked(ProductClickedEventArgs e)
@@ -563,12 +651,12 @@ namespace SyroFen.CytaVik.UI
 		private void tableAccountsPanel_ButtonClicked(object sender, EventArgs e)
 		{
 			var selected = tableAccountsPanel.SelectedButton?.Tag as Table;
-			if (selected?.Id != table?.Id) SelectTable(selected);
+			if (selected?.Id != table?.Id || card != null) SelectTable(selected);
 		}
 
 		private void btnOrder_Click(object sender, EventArgs e)
 		{
-			if (table != null) SendOrder();
+			if (OnAccount) SendOrder();
 			else if (items.Count > 0 && Database.InsertOrder(Copy(items), (Table)null, true) != 0)
 			{
 				items.Clear();
@@ -610,8 +698,8 @@ namespace SyroFen.CytaVik.UI
 		private void btnReceipts_Click(object sender, EventArgs e)
 		{
 			if (receiptScreen == null) receiptScreen = new ReceiptScreen(Screen_Close);
-			// After a restart the screen shows the last stored receipt.
-			if (lastReceipt == null) lastReceipt = Database.GetReceipt(Database.GetLastReceipt()?.Id ?? 0);
+			// The last receipt as stored, with a storno made since; after a restart, the last stored one.
+			lastReceipt = Database.GetReceipt(lastReceipt?.Id ?? Database.GetLastReceipt()?.Id ?? 0);
 			receiptScreen.Receipt = lastReceipt;
 			ShowScreen(receiptScreen);
 		}

@@ -1,15 +1,19 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using SyroFen.CytaVik.Data;
+using SyroFen.CytaVik.Repositories;
 using SyroFen.CytaVik.Services;
 using SyroFen.CytaVik.UI;
 using SyroFen.CytaVik.UI.Controls;
@@ -164,16 +168,132 @@ namespace SyroFen.CytaVik.Tests {
 				Program.Config.WeightingScale = "TScale QHW";
 				Program.Config.WeightingScalePortName = port;
 				Program.Config.WeightingScaleBaudRate = 9600;
-				WithWindow(window => {
+				using (new Modal())
+				using (var window = new MainForm()) {
+					// The scale reports the weight already on it once, while the window is not shown yet.
+					Thread.Sleep(1000);
+					window.Show();
 					var display = Find<Label>(window, "lblCalculator");
 					PumpUntil(() => display.Text.Length > 0);
+					Assert.Equal("0,250 kg", display.Text);
 					window.AddProduct(cheese);
 					Assert.Equal(0.25m, MainForm.Items.Single().Quantity);
-				});
+					window.Close();
+				}
 			} finally {
 				scale.StandardInput.Close();
 				scale.WaitForExit();
 				CultureInfo.DefaultThreadCurrentCulture = null;
+			}
+		}
+
+		[Fact]
+		public void ProductOfASubcategoryInTheDefaultGroupIsSoldFromTheTiles() {
+			var group = Database.InsertCategory(new Category { Name = "Nápoje " + ++products, Group = true, Default = true });
+			var beers = Database.InsertCategory(new Category { Name = "Pivo " + products, Parent = new Category(group) });
+			var bottled = Database.InsertCategory(new Category { Name = "Lahvové " + products, Parent = new Category(beers) });
+			var lager = Database.GetSimpleProduct(Database.InsertProduct(new Product { Name = "Ležák " + products, Category = new Category(bottled), Price = 39, Tax = 21, Unit = "ks", Valid = true }));
+			WithWindow(window => {
+				var tiles = Member<TilesControl>(window, "categoryTiles");
+				Assert.Equal(new[] { group, beers }, tiles.Tiles.Select(x => ((Category)x.Item).Id));
+				ClickTile(tiles, beers);
+				ClickTile(tiles, bottled);
+				window.AddProduct(Member<ProductsPanel>(window, "productsPanel").Products.Single());
+				Click(window, "btnPay");
+				Assert.Equal(lager.Name, Database.GetReceipt(Database.GetLastReceipt().Id).Items.Single().Name);
+			}, Click<PaymentMethodForm>("btnPayInCash"));
+			Database.UpdateConfig("defaultCategoryGroup", "0");
+		}
+
+		[Fact]
+		public void ScannedCodeAndEnterSellItsProductWhileATableTabHasTheFocus() {
+			Database.UpdateConfig("moduleTables", true);
+			var table = new Table { Name = "Stůl " + ++products };
+			table.Id = Database.InsertTable(table);
+			var code = (8594001234000L + products).ToString();
+			var sauce = Database.GetSimpleProduct(Database.InsertProduct(new Product { Name = "Svíčková " + products, Price = 189, Tax = 12, Unit = "ks", Valid = true, BarCodes = new List<string> { code } }));
+			WithWindow(window => {
+				var tab = TableButton(window, table.Name);
+				tab.PerformClick();
+				tab.Focus();
+				Type(tab, code + "\r");
+				Assert.Equal(sauce.Name + " 1", string.Join(",", MainForm.Items.Select(x => x.Name + " " + x.Quantity.ToString("0"))));
+			});
+			Database.UpdateConfig("moduleTables", false);
+		}
+
+		[Fact]
+		public void ReceiptsAfterAStornoOfferNoSecondStorno() {
+			var beer = Product("Pivo", 45);
+			WithWindow(window => {
+				window.AddProduct(beer);
+				Click(window, "btnPay");
+				Click(window, "btnReceipts");
+				var cancel = Find<Button>(window, "CancelReceiptButton");
+				Assert.True(cancel.Visible);
+				Database.CancelReceipt(Database.GetLastReceipt().Id, PaymentMethod.Cash, null);
+				Click(window, "btnBack");
+				Click(window, "btnReceipts");
+				Assert.False(cancel.Visible);
+			}, Click<PaymentMethodForm>("btnPayInCash"));
+		}
+
+		[Fact]
+		public void OrderThatPlazaroMakesForTheOpenTableShows() {
+			Database.UpdateConfig("moduleTables", true);
+			var table = new Table { Name = "Pokoj " + ++products };
+			table.Id = Database.InsertTable(table);
+			WithWindow(window => {
+				TableButton(window, table.Name).PerformClick();
+				var id = Database.InsertOrder(new List<SimpleOrderItem> { new SimpleOrderItem { Name = "Snídaně", Price = 150, Tax = 12, Quantity = 1, Unit = "ks" } }, table, false);
+				typeof(Modules.Module).GetMethod("RequestReloadOrders", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Program.Modules.Plazaro, new object[] { new[] { id } });
+				PumpUntil(() => MainForm.Items.Any());
+				Assert.Equal("Snídaně", MainForm.Items.Single().Name);
+			});
+			Database.UpdateConfig("moduleTables", false);
+		}
+
+		[Fact]
+		public void InvoicePaymentPrintsTheInformativeSlip() {
+			var soup = Product("Polévka", 59);
+			var spool = Path.Combine(Path.GetTempPath(), "cytavik-spool-" + Guid.NewGuid().ToString("N"));
+			Environment.SetEnvironmentVariable("CYTAVIK_SPOOL_DIR", spool);
+			Environment.SetEnvironmentVariable("CYTAVIK_SPOOL_LP", "0");
+			WithWindow(window => {
+				PrinterService.Printers = new List<Printer> { new Printer("Pokladna") { PrintReceipts = true } };
+				window.AddProduct(soup);
+				Click(window, "btnPay");
+				Assert.Equal(PaymentMethod.Invoice, Database.GetLastReceipt().PaymentMethod);
+				var slip = Encoding.GetEncoding("IBM852").GetString(File.ReadAllBytes(Assert.Single(Directory.GetFiles(spool))));
+				Assert.Contains("INFORMATIVNÍ LÍSTEK", slip);
+				Assert.Contains(soup.Name, slip);
+				Assert.DoesNotContain("Účtenka č.", slip);
+			}, Click<PaymentMethodForm>("btnInvoice"), Box(DialogResult.Yes));
+		}
+
+		[Fact]
+		public void CardOnTheReaderOpensItsOrderWhichLeavesTheCardWhenPaid() {
+			var reader = Path.GetTempFileName();
+			Environment.SetEnvironmentVariable("CYTAVIK_RFID_CARD", reader);
+			Database.UpdateConfig("rfidReader", true);
+			Database.UpdateConfig("rfidReaderPort", "1");
+			var wine = Product("Frankovka", 60);
+			CrsTerminalCardRepository.Insert("AABBCC01");
+			var card = CrsTerminalCardRepository.GetByUid("AABBCC01");
+			var order = Database.InsertOrder(new List<SimpleOrderItem> { SimpleOrderItem.From(wine) }, (Table)null, false);
+			CrsTerminalCardRepository.SetOrder(card.Id, order);
+			try {
+				WithWindow(window => {
+					File.WriteAllText(reader, "AABBCC01");
+					PumpUntil(() => MainForm.Items.Any(x => x.Name == wine.Name));
+					Assert.Single(MainForm.Items);
+					Click(window, "btnPay");
+					Assert.True(Database.GetOrder(order).Closed);
+					Assert.Null(CrsTerminalCardRepository.GetByUid("AABBCC01").Order);
+				}, Click<PaymentMethodForm>("btnPayInCash"));
+			} finally {
+				Database.UpdateConfig("rfidReader", false);
+				File.Delete(reader);
 			}
 		}
 
@@ -217,6 +337,30 @@ namespace SyroFen.CytaVik.Tests {
 			var bounds = list.Items[index].Bounds;
 			typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
 				.Invoke(list, new object[] { new MouseEventArgs(MouseButtons.Right, 1, bounds.X + 5, bounds.Y + bounds.Height / 2, 0) });
+		}
+
+		/// <summary>
+		/// Types into the focused control as the message loop hands keys on: each WM_KEYDOWN to
+		/// PreProcessMessage, and what that leaves as WM_CHAR to the control.
+		/// </summary>
+		static void Type(Control focused, string text) {
+			foreach (char c in text) {
+				var down = Message.Create(focused.Handle, 0x0100, (IntPtr)(c == '\r' ? (int)Keys.Enter : c), IntPtr.Zero);
+				if (focused.PreProcessMessage(ref down)) continue;
+				typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(focused, new object[] { Message.Create(focused.Handle, 0x0102, (IntPtr)c, IntPtr.Zero) });
+			}
+		}
+
+		static T Member<T>(MainForm window, string name) {
+			return (T)typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(window);
+		}
+
+		static void ClickTile(TilesControl tiles, int categoryId) {
+			var bounds = (Rectangle)typeof(TilesControl).GetMethod("GetTileRectangle", BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(tiles, new object[] { tiles.Tiles.FindIndex(x => ((Category)x.Item).Id == categoryId) });
+			var mouse = new MouseEventArgs(MouseButtons.Left, 1, tiles.Location.X + bounds.X + 5, tiles.Location.Y + bounds.Y + 5, 0);
+			foreach (var handler in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp" })
+				typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tiles.Parent, new object[] { mouse });
 		}
 
 		static TableAccountButton TableButton(MainForm window, string name) {
