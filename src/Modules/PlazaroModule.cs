@@ -185,6 +185,8 @@ namespace SyroFen.CytaVik.Modules
                                                 }
                                                 else if (Database.CancelOrder(orderId, false))
                                                 {
+                                                    // The cancellation comes from the service's side, so the table stays synced.
+                                                    TableRepository.UpdateSynced(externalTable.Id);
                                                     changedOrders.Add(orderId);
                                                 }
                                             }

@@ -483,6 +483,9 @@ namespace SyroFen.CytaVik.UI
 				if (!SendOrder() || orderId == 0) return;
 				using (var form = new SplitPaymentForm(Database.GetOrder(orderId)))
 					form.ShowDialog(this);
+				// The parts are paid apart from the order; once every item is paid it is closed, as the HTTP server does.
+				var order = Database.GetOrder(orderId);
+				if (order != null && order.Items.Count(x => x.Quantity != x.PaidQuantity) == 0) Database.CloseOrder(orderId);
 				LoadOrder();
 			}
 			else if (items.Count > 0)
@@ -588,6 +591,8 @@ namespace SyroFen.CytaVik.UI
 		/// </summary>
 		private void OpenCard(string uid)
 		{
+			// A card laid while a dialog of the till is open doesn't change the bill under it.
+			if (Application.OpenForms.Cast<Form>().Any(x => x.Modal)) return;
 			var newCard = CrsTerminalCardRepository.GetByUid(uid);
 			var cardTable = newCard?.Customer == null ? null : TableRepository.GetFirstByName(newCard.Customer.Name);
 			if (newCard?.Order == null && cardTable == null)

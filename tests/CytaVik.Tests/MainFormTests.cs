@@ -273,28 +273,60 @@ namespace SyroFen.CytaVik.Tests {
 
 		[Fact]
 		public void CardOnTheReaderOpensItsOrderWhichLeavesTheCardWhenPaid() {
-			var reader = Path.GetTempFileName();
-			Environment.SetEnvironmentVariable("CYTAVIK_RFID_CARD", reader);
-			Database.UpdateConfig("rfidReader", true);
-			Database.UpdateConfig("rfidReaderPort", "1");
 			var wine = Product("Frankovka", 60);
-			CrsTerminalCardRepository.Insert("AABBCC01");
-			var card = CrsTerminalCardRepository.GetByUid("AABBCC01");
-			var order = Database.InsertOrder(new List<SimpleOrderItem> { SimpleOrderItem.From(wine) }, (Table)null, false);
-			CrsTerminalCardRepository.SetOrder(card.Id, order);
-			try {
+			var order = CardOrder("AABBCC01", wine);
+			using (var reader = new Reader())
 				WithWindow(window => {
-					File.WriteAllText(reader, "AABBCC01");
+					reader.Lay("AABBCC01");
 					PumpUntil(() => MainForm.Items.Any(x => x.Name == wine.Name));
 					Assert.Single(MainForm.Items);
 					Click(window, "btnPay");
 					Assert.True(Database.GetOrder(order).Closed);
 					Assert.Null(CrsTerminalCardRepository.GetByUid("AABBCC01").Order);
 				}, Click<PaymentMethodForm>("btnPayInCash"));
-			} finally {
-				Database.UpdateConfig("rfidReader", false);
-				File.Delete(reader);
-			}
+		}
+
+		[Fact]
+		public void CardBillPaidWhollyThroughSplitClosesItsOrder() {
+			var order = CardOrder("AABBCC11", Product("Mandle", 30));
+			using (var reader = new Reader())
+				WithWindow(window => {
+					reader.Lay("AABBCC11");
+					PumpUntil(() => MainForm.Items.Any());
+					Click(window, "btnSplit");
+					Assert.True(Database.GetOrder(order).Closed);
+					Assert.Null(CrsTerminalCardRepository.GetByUid("AABBCC11").Order);
+				}, On<SplitPaymentForm>(form => { RightClick(form, "lstItems", 0); Click(form, "btnPaySelectedItems"); }),
+					Click<PaymentMethodForm>("btnPayInCash"), Click<SplitPaymentForm>("btnClose"));
+		}
+
+		[Fact]
+		public void CardLaidDuringThePaymentLeavesTheBillBeingPaid() {
+			var wine = Product("Ryzlink", 20);
+			int order = CardOrder("AABBCC21", wine), other = CardOrder("AABBCC22", Product("Merlot", 25));
+			using (var reader = new Reader())
+				WithWindow(window => {
+					reader.Lay("AABBCC21");
+					PumpUntil(() => MainForm.Items.Any(x => x.Name == wine.Name));
+					Click(window, "btnPay");
+					Assert.True(Database.GetOrder(order).Closed);
+					Assert.Null(CrsTerminalCardRepository.GetByUid("AABBCC21").Order);
+					Assert.Equal(other, CrsTerminalCardRepository.GetByUid("AABBCC22").Order.Id);
+				}, On<PaymentMethodForm>(form => {
+					reader.Lay("AABBCC22");
+					for (var end = DateTime.Now.AddSeconds(1); DateTime.Now < end; Thread.Sleep(20)) Application.DoEvents();
+					Click(form, "btnPayInCash");
+				}));
+		}
+
+		[Fact]
+		public void ReceiptsAfterARestartOfferNoStornoOfAStornoReceipt() {
+			var id = Database.InsertReceipt(new List<SimpleOrderItem> { SimpleOrderItem.From(Product("Řízek", 139)) }, PaymentMethod.Cash, 139, Currency.Default, null);
+			Database.CancelReceipt(id, PaymentMethod.Cash, null);
+			WithWindow(window => {
+				Click(window, "btnReceipts");
+				Assert.False(Find<Button>(window, "CancelReceiptButton").Visible);
+			});
 		}
 
 		[Fact]
@@ -378,6 +410,34 @@ namespace SyroFen.CytaVik.Tests {
 			var stubs = AppDomain.CurrentDomain.BaseDirectory;
 			while (!Directory.Exists(Path.Combine(stubs, "stubs"))) stubs = Path.GetDirectoryName(stubs);
 			return Process.Start(new ProcessStartInfo("python3", Path.Combine(stubs, "stubs", script) + " " + arguments) { UseShellExecute = false, RedirectStandardInput = true });
+		}
+
+		/// <summary>A dispenser card with an order of one product.</summary>
+		static int CardOrder(string uid, SimpleProduct product) {
+			CrsTerminalCardRepository.Insert(uid);
+			var order = Database.InsertOrder(new List<SimpleOrderItem> { SimpleOrderItem.From(product) }, (Table)null, false);
+			CrsTerminalCardRepository.SetOrder(CrsTerminalCardRepository.GetByUid(uid).Id, order);
+			return order;
+		}
+
+		/// <summary>The RFID reader, switched on, with the card that Lay puts on it.</summary>
+		sealed class Reader : IDisposable {
+			readonly string file = Path.GetTempFileName();
+
+			public Reader() {
+				Environment.SetEnvironmentVariable("CYTAVIK_RFID_CARD", file);
+				Database.UpdateConfig("rfidReader", true);
+				Database.UpdateConfig("rfidReaderPort", "1");
+			}
+
+			public void Lay(string uid) {
+				File.WriteAllText(file, uid);
+			}
+
+			public void Dispose() {
+				Database.UpdateConfig("rfidReader", false);
+				File.Delete(file);
+			}
 		}
 
 		sealed class Terminal : IDisposable {

@@ -110,6 +110,19 @@ namespace SyroFen.CytaVik.Tests {
 		}
 
 		[Fact]
+		public void ItemOfAReservationEmptiedOnTheServiceReachesTheTill() {
+			// The module cancels the order of an emptied reservation; the table stays synced, so the next line is taken, not sent back.
+			var id = StartWithReservation("104", out var orderId, Item("Wellness", 500, 1, 21));
+			var table = TableRepository.GetFirstByName("104 (Double)");
+			service.Call("POST", $"/api/v1/cytavik/reservations/{id}/items", new[] { Item("Wellness", 500, -1, 21) });
+			WaitFor(() => Database.GetTableLastOrderId(table.Id) == 0);
+			service.Call("POST", $"/api/v1/cytavik/reservations/{id}/items", new[] { Item("Sauna", 200, 2, 21) });
+			WaitFor(() => Database.GetTableLastOrderId(table.Id) != 0);
+			Assert.Equal(new[] { ("Sauna", 2m) }, Database.GetOrder(Database.GetTableLastOrderId(table.Id))?.Items.Select(x => (x.Name, x.Quantity)));
+			Assert.Equal(new[] { ("Sauna", 2) }, RemoteItems(id));
+		}
+
+		[Fact]
 		public void WrongApiKeyIsRefused() {
 			Assert.False(module.ValidateApiKey("wrong-key"));
 			Assert.True(module.ValidateApiKey(PlazaroServiceFixture.Key));

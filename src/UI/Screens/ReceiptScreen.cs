@@ -8,6 +8,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Text;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace SyroFen.CytaVik.UI.Screens
 {
@@ -156,7 +157,8 @@ namespace SyroFen.CytaVik.UI.Screens
             ReceiptItemsListView.Visible = ReceiptItemsListView.Items.Count > 0;
             ReceiptItemsListView.EndUpdate();
 
-            CancelReceiptButton.Visible = receipt != null && receipt.Canceled == false;
+            // A receipt whose items sum to zero or less, such as a storno receipt, counts as cancelled, as on the cash screen.
+            CancelReceiptButton.Visible = receipt != null && receipt.Canceled == false && receipt.Items.Sum(x => x.Price * x.Quantity) > 0;
             PrintReceiptButton.Visible = receipt != null;
 
             Invalidate(false);
