@@ -314,7 +314,8 @@ namespace SyroFen.CytaVik.Tests {
 					Assert.Equal(other, CrsTerminalCardRepository.GetByUid("AABBCC22").Order.Id);
 				}, On<PaymentMethodForm>(form => {
 					reader.Lay("AABBCC22");
-					for (var end = DateTime.Now.AddSeconds(1); DateTime.Now < end; Thread.Sleep(20)) Application.DoEvents();
+					var end = DateTime.Now.AddSeconds(1);
+					PumpUntil(() => DateTime.Now >= end);
 					Click(form, "btnPayInCash");
 				}));
 		}
