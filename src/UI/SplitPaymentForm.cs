@@ -380,7 +380,7 @@ namespace SyroFen.CytaVik.UI
             // Both lists are frozen so that moving many rows repaints once.
             this.lstItems.BeginUpdate();
             this.lstSelectedItems.BeginUpdate();
-            foreach (DoubleListViewItem item in this.lstItems.Items)
+            foreach (DoubleListViewItem item in this.lstItems.Items.Cast<DoubleListViewItem>().ToList())
             {
                 this.MoveItem(item, (item.Tag is OrderItem ? (item.Tag as OrderItem).UnpaidQuantity : (item.Tag as SimpleOrderItem).Quantity));
             }
@@ -392,7 +392,7 @@ namespace SyroFen.CytaVik.UI
         {
             this.lstItems.BeginUpdate();
             this.lstSelectedItems.BeginUpdate();
-            foreach (DoubleListViewItem item in this.lstSelectedItems.Items)
+            foreach (DoubleListViewItem item in this.lstSelectedItems.Items.Cast<DoubleListViewItem>().ToList())
             {
                 this.MoveItem(item, (item.Tag is OrderItem ? (item.Tag as OrderItem).UnpaidQuantity : (item.Tag as SimpleOrderItem).Quantity));
             }
@@ -466,7 +466,7 @@ namespace SyroFen.CytaVik.UI
             this.lstSelectedItems.BeginUpdate();
             // Everything still selected goes back to the left list, so Items reports every unpaid
             // piece once the dialog closes.
-            foreach (DoubleListViewItem item in this.lstSelectedItems.Items)
+            foreach (DoubleListViewItem item in this.lstSelectedItems.Items.Cast<DoubleListViewItem>().ToList())
             {
                 this.MoveItem(item, (item.Tag as SimpleOrderItem).Quantity);
             }

@@ -124,6 +124,23 @@ namespace SyroFen.CytaVik.Tests {
 		}
 
 		[Fact]
+		public void SplitMovesEveryLineAllAtOnceAndBackOnClosing() {
+			var lines = new[] { Product("Pivo", 45), Product("Polévka", 59), Product("Káva", 49) };
+			WithWindow(window => {
+				foreach (var line in lines) window.AddProduct(line);
+				Click(window, "btnSplit");
+				Assert.Equal(lines.Select(x => x.Name).OrderBy(x => x), MainForm.Items.Select(x => x.Name).OrderBy(x => x));
+			}, On<SplitPaymentForm>(form => {
+				Click(form, "btnAddAll");
+				Assert.Equal(0, Find<ListView>(form, "lstItems").Items.Count);
+				Click(form, "btnRemoveAll");
+				Assert.Equal(0, Find<ListView>(form, "lstSelectedItems").Items.Count);
+				Click(form, "btnAddAll");
+				Click(form, "btnClose");
+			}));
+		}
+
+		[Fact]
 		public void CardPaymentIsChargedOnTheTerminal() {
 			var soup = Product("Polévka", 59);
 			using (new Terminal())
@@ -288,11 +305,12 @@ namespace SyroFen.CytaVik.Tests {
 
 		[Fact]
 		public void CardBillPaidWhollyThroughSplitClosesItsOrder() {
-			var order = CardOrder("AABBCC11", Product("Mandle", 30));
+			var almonds = Product("Mandle", 30);
+			var order = CardOrder("AABBCC11", almonds);
 			using (var reader = new Reader())
 				WithWindow(window => {
 					reader.Lay("AABBCC11");
-					PumpUntil(() => MainForm.Items.Any());
+					PumpUntil(() => MainForm.Items.Any(x => x.Name == almonds.Name));
 					Click(window, "btnSplit");
 					Assert.True(Database.GetOrder(order).Closed);
 					Assert.Null(CrsTerminalCardRepository.GetByUid("AABBCC11").Order);
