@@ -29,12 +29,12 @@ namespace SyroFen.CytaVik.Data
             if (!base.Equals(obj))
                 return false;
             var otherItem = obj as OrderItem;
-            return (otherItem.Order == null && Order == null) || otherItem.Order.Id == Order.Id;
+            return (otherItem.Order == null && Order == null) || (otherItem.Order != null && Order != null && otherItem.Order.Id == Order.Id);
         }
 
         public override int GetHashCode()
         {
-            return base.GetHashCode()*23 + Order.Id;
+            return base.GetHashCode()*23 + (Order == null ? 0 : Order.Id);
         }
     }
 }
