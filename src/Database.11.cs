@@ -371,7 +371,7 @@ namespace SyroFen.CytaVik {
 				using (MySqlCommand command = new MySqlCommand(@"ALTER TABLE `order` ADD COLUMN `closed` TINYINT(1) NOT NULL DEFAULT '0' AFTER `printed`, ADD INDEX `closed` (`closed`)", conn)) {
 					command.ExecuteNonQuery();
 				}
-				using(MySqlCommand command = new MySqlCommand(@"UPDATE `order` SET `closed` = 1 WHERE NOT EXISTS(SELECT * FROM `order_item` oi WHERE oi.order_id = `order`.id AND (oi.price * oi.quantity) = (SELECT SUM(ri.price * ri.quantity) FROM receipt_item ri WHERE ri.order_item_id = oi.id GROUP BY ri.order_item_id))", conn)) {
+				using(MySqlCommand command = new MySqlCommand(@"UPDATE `order` SET `closed` = 1 WHERE NOT EXISTS(SELECT * FROM `order_item` oi WHERE oi.order_id = `order`.id AND (oi.price * oi.quantity) <> IFNULL((SELECT SUM(ri.price * ri.quantity) FROM receipt_item ri WHERE ri.order_item_id = oi.id GROUP BY ri.order_item_id), 0))", conn)) {
 					command.ExecuteNonQuery();
 				}
 			},
