@@ -26,6 +26,9 @@ namespace SyroFen.CytaVik
                 {
                     connection.Open();
 
+                    // Start transaction
+                    var transaction = connection.BeginTransaction();
+
                     // Delete old recipe
                     using (var command = new MySqlCommand("DELETE FROM product_recipe WHERE product_id = @product_id", connection))
                     {
@@ -92,6 +95,9 @@ namespace SyroFen.CytaVik
                             command.ExecuteNonQuery();
                         }
                     }
+
+                    // Commit transaction
+                    transaction.Commit();
 
                     return true;
                 }
