@@ -302,7 +302,7 @@ namespace SyroFen.CytaVik
                     }
 
                     // Vytvoříme účtenku
-                    receiptId = InsertReceipt(GetOrder(order.Id, false), paymentMethod, receivedAmount, currency, customer, read, null, paymentData);
+                    receiptId = InsertReceipt(GetOrder(order.Id, false), paymentMethod, receivedAmount, currency, customer, read, printerId, paymentData);
                 }
                 catch (Exception exception)
                 {
