@@ -29,7 +29,7 @@ namespace SyroFen.CytaVik {
             discountItems.Add(new OrderItem {
               Order = order,
               Name = "Sleva",
-              Price = -order.Items.Where(x => x.Tax == tax.Key).Sum(x => x.Quantity * x.Price) * (customer.Discount / 100),
+              Price = -order.Items.Where(x => x.Tax == tax.Key).Sum(x => (x.Quantity - x.PaidQuantity) * x.Price) * (customer.Discount / 100),
               Tax = tax.Key,
               Quantity = 1,
               Unit = "",
@@ -103,7 +103,7 @@ namespace SyroFen.CytaVik {
             command.Parameters.AddWithValue("@payment_data", paymentData);
             command.ExecuteNonQuery();
             // The id is set here, before the remaining steps run. If a later step throws, the
-            // method can still return this id.
+            // id is reset to 0 so the method does not return it.
             id = (int)command.LastInsertedId;
           }
           // Date and payment method are copied from the receipt just inserted, so the cash
@@ -164,6 +164,7 @@ namespace SyroFen.CytaVik {
           transaction.Commit();
         }
       } catch (Exception ex) {
+        id = 0;
         Logger.Log(ex);
       }
       return id;
