@@ -91,20 +91,25 @@ namespace SyroFen.CytaVik {
          try {
             using (var conn = new MySqlConnection(connectionString)) {
                conn.Open();
+               var tx = conn.BeginTransaction(IsolationLevel.Serializable);
                using (var cmd = new MySqlCommand("INSERT INTO statement (datetime, user_id, refer_user_id, balance) VALUES (NOW(), @user_id, @refer_user_id, IFNULL((SELECT SUM(amount * currency_rate) FROM cash_register WHERE statement_id IS NULL AND receipt_id IS NOT NULL), 0))", conn)) {
+                  cmd.Transaction = tx;
                   cmd.Parameters.AddWithValue("@user_id", userId);
                   cmd.Parameters.AddWithValue("@refer_user_id", referUserId);
                   cmd.ExecuteNonQuery();
                   statementId = (int)cmd.LastInsertedId;
                }
                using (var cmd = new MySqlCommand("UPDATE cash_register SET statement_id = @statement_id WHERE statement_id IS NULL", conn)) {
+                  cmd.Transaction = tx;
                   cmd.Parameters.AddWithValue("@statement_id", statementId);
                   cmd.ExecuteNonQuery();
                }
                using (var cmd = new MySqlCommand("UPDATE receipt SET statement_id = @statement_id WHERE statement_id IS NULL", conn)) {
+                  cmd.Transaction = tx;
                   cmd.Parameters.AddWithValue("@statement_id", statementId);
                   cmd.ExecuteNonQuery();
                }
+               tx.Commit();
                return statementId;
             }
          } catch(Exception e) {
