@@ -23,7 +23,10 @@ namespace SyroFen.CytaVik {
                }
             }
          }
-         return Start.ToString(formatStart) + " " + separator + " " + End.ToString(formatEnd.Trim(' ', ',', '.'));
+         string trimmedEnd = formatEnd.Trim(' ', ',', '.');
+         if (trimmedEnd.Length == 0) return Start.ToString(formatStart);
+         if (trimmedEnd.Length == 1) trimmedEnd = "%" + trimmedEnd;
+         return Start.ToString(formatStart) + " " + separator + " " + End.ToString(trimmedEnd);
       }
       public string ToString(string format, string separator) {
          return ToString(format, format, separator);
