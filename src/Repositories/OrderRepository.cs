@@ -33,7 +33,6 @@ namespace SyroFen.CytaVik.Repositories
                     cn.Open();
 
                     var rowsInsert = 0;
-                    var transaction = cn.BeginTransaction();
 
                     var rnd = new Random();
                     // Each call gets its own table, named with a random suffix, to hold the
@@ -46,6 +45,8 @@ namespace SyroFen.CytaVik.Repositories
                     {
                         cmd.ExecuteNonQuery();
                     }
+
+                    var transaction = cn.BeginTransaction();
 
                     // main insert
                     var q = "INSERT INTO " + tmpTable + " (product_id, name, price, tax, quantity, unit, note) VALUES ";
@@ -89,6 +90,13 @@ namespace SyroFen.CytaVik.Repositories
 
                             cmd.ExecuteNonQuery();
                         }
+                    }
+
+                    // Lines that no entry claimed are taken back with their full quantity.
+                    using (var cmd = new MySqlCommand("INSERT INTO " + tmpTable + " (order_item_id, product_id, name, price, tax, quantity, unit, note) SELECT oi.id, oi.product_id, oi.name, oi.price, oi.tax, -oi.quantity, oi.unit, oi.note FROM order_item oi WHERE oi.order_id = ?order_id AND NOT EXISTS(SELECT * FROM " + tmpTable + " t WHERE t.order_item_id = oi.id)", cn))
+                    {
+                        cmd.Parameters.AddWithValue("?order_id", id);
+                        cmd.ExecuteNonQuery();
                     }
 
                     // update quantities
@@ -167,8 +175,8 @@ namespace SyroFen.CytaVik.Repositories
                             cmd.ExecuteNonQuery();
                         }
 
-                        // log stock movements
-                        using (var cmd = new MySqlCommand("INSERT INTO stock_movement (stock_item_id, order_item_id, datetime, amount) SELECT pr.stock_item_id, tmp.order_item_id, NOW(), -(tmp.quantity * pr.quantity) FROM " + tmpTable + " tmp JOIN product_recipe pr ON pr.product_id = tmp.product_id WHERE tmp.quantity != 0", cn))
+                        // log stock movements; a line deleted above is logged without its id
+                        using (var cmd = new MySqlCommand("INSERT INTO stock_movement (stock_item_id, order_item_id, datetime, amount) SELECT pr.stock_item_id, (SELECT oi.id FROM order_item oi WHERE oi.id = tmp.order_item_id), NOW(), -(tmp.quantity * pr.quantity) FROM " + tmpTable + " tmp JOIN product_recipe pr ON pr.product_id = tmp.product_id WHERE tmp.quantity != 0", cn))
                         {
                             cmd.ExecuteNonQuery();
                         }
