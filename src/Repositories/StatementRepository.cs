@@ -111,7 +111,7 @@ namespace SyroFen.CytaVik.Repositories
                 {
                     query += " GROUP BY YEAR(datetime), MONTH(datetime)";
                 }
-                query += " ORDER BY datetime DESC";
+                query += " ORDER BY MIN(datetime) DESC";
                 if (user != null && user.Restriction == User.RestrictionType.Statements && user.StatementsLimit >= 0)
                 {
                     query += " LIMIT " + user.StatementsLimit;
