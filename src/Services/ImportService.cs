@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
@@ -49,6 +50,7 @@ namespace SyroFen.CytaVik.Services
             rowNumber++;
 
             int cellNumber = -1;
+            bool quantityRead = false;
             // Counts the cells present in the row. Blank cells are usually not stored in the file,
             // so a gap shifts later values to lower positions.
             foreach (Cell item in row.Elements<Cell>())
@@ -87,22 +89,23 @@ namespace SyroFen.CytaVik.Services
                 }
                 else if (cellNumber == 3)
                 {
-                  // decimal.TryParse uses the current culture, so the decimal separator must match
-                  // it.
-                  if (!decimal.TryParse(value, out price))
+                  // Numeric cells are stored in invariant format, so they are parsed with the
+                  // invariant culture.
+                  if (!decimal.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out price))
                     break;
                 }
                 else if (cellNumber == 4)
                 {
-                  if (!decimal.TryParse(value, out quantity))
+                  if (!decimal.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out quantity))
                     break;
+                  quantityRead = true;
                 }
               }
             }
 
             callback?.Invoke(rowNumber, rowCount);
             // Rows that stopped before the quantity cell are skipped.
-            if (cellNumber < 4)
+            if (cellNumber < 4 || !quantityRead)
             {
               continue;
             }
@@ -127,6 +130,7 @@ namespace SyroFen.CytaVik.Services
                   Database.StockItem(item.Id, quantity - tpl.Item4);
                 }
               }
+              existingProducts[barCode] = System.Tuple.Create(tpl.Item1, productName, price, quantity);
             }
             else
             {
@@ -155,6 +159,7 @@ namespace SyroFen.CytaVik.Services
 
               // The new product's stock item is given the imported quantity.
               Database.StockItem(Database.GetProductStockItem(productId).Id, quantity);
+              existingProducts[barCode] = System.Tuple.Create(productId, productName, price, quantity);
             }
           }
         }
