@@ -97,8 +97,15 @@ namespace SyroFen.CytaVik.Services
         }
         public void AddSheet(string name)
         {
-            // Every sheet added points at the one worksheet part. SheetId is one more than the
-            // current count, so the first sheet gets 1.
+            // The first sheet uses the initial worksheet part; each later sheet gets its own part
+            // and starts again at row 1. SheetId is one more than the current count, so the first
+            // sheet gets 1.
+            if (Sheets.Any())
+            {
+                WorksheetPart = WorkbookPart.AddNewPart<WorksheetPart>();
+                WorksheetPart.Worksheet = new Worksheet(new SheetData());
+                RowIndex = 1;
+            }
             Sheet sheet = new Sheet()
             {
                 Id = WorkbookPart.GetIdOfPart(WorksheetPart),
@@ -174,7 +181,7 @@ namespace SyroFen.CytaVik.Services
 
                 if (o is bool)
                 {
-                    cell.CellValue = new CellValue((bool)o ? "true" : "false");
+                    cell.CellValue = new CellValue((bool)o ? "1" : "0");
                     cell.DataType = CellValues.Boolean;
                 }
                 else if (o is decimal)
