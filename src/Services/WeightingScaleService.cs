@@ -103,6 +103,7 @@ namespace SyroFen.CytaVik.Services
                 if (lines.Length > 2)
                 {
                     var line = lines[lines.Length - 2].Trim();
+                    if (line.Length < 14) { data = ""; return; }
                     decimal value;
                     decimal.TryParse(line.Substring(6, 8).Replace('.', ','), out value);
                     if (line.Substring(line.Length - 2) == "kg")
