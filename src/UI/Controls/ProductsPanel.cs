@@ -410,7 +410,9 @@ namespace SyroFen.CytaVik.UI.Controls
       if (products != null)
       {
         // Integer ceiling division: 5 products in 4 columns need 2 rows.
-        rows += (products.Count + columns - 1) / columns;
+        // With underline products present, an exact multiple also gets the gap row.
+        rows += (underlineProducts != null && underlineProducts.Count > 0 && products.Count > 0) ?
+          (products.Count + columns) / columns : (products.Count + columns - 1) / columns;
       }
 
       if (underlineProducts != null)
