@@ -74,7 +74,7 @@ namespace SyroFen.CytaVik.UI.Controls
             // first; this clears the rest.
             foreach (object o in Controls)
             {
-                if (sender is TableAccountButton && sender != o)
+                if (sender is TableAccountButton && o is TableAccountButton && sender != o)
                 {
                     ((TableAccountButton)o).Selected = false;
                 }
