@@ -169,7 +169,7 @@ namespace SyroFen.CytaVik.UI.Controls
             };
             parent.MouseUp += (s, e) => {
                 if (toggleAnimation.Enabled) return;
-                if (Bounds.Contains(e.X, e.Y)) 
+                if (Bounds.Contains(e.X, e.Y) || mouseDown) 
                     OnMouseUp(new MouseEventArgs(e.Button, e.Clicks, e.X - Location.X, e.Y - Location.Y, e.Delta));
             };
 
@@ -222,9 +222,8 @@ namespace SyroFen.CytaVik.UI.Controls
 
         public void RecalculateSize()
         {
-            // columns is used as a divisor below, so the width must fit at least one
-            // TileSize.Width.
-            columns = Size.Width / TileSize.Width;
+            // columns is used as a divisor below, so it is kept at least 1.
+            columns = Math.Max(1, Size.Width / TileSize.Width);
             rows = 0;
             if (tiles != null) {
                 int columnCount = 0;
