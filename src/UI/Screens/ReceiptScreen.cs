@@ -208,6 +208,7 @@ namespace SyroFen.CytaVik.UI.Screens
 
                 // canceledReceipt may be null, and then the log entry ends with an empty number.
                 Logger.Log("Storno účtenky " + receipt.Id + "/" + receipt.Number + " -> " + canceledReceiptId + "/" + canceledReceipt?.Number);
+                receipt.Canceled = true;
                 CancelReceiptButton.Visible = false;
             }
             else
