@@ -2259,7 +2259,8 @@ namespace SyroFen.CytaVik.UI.Settings
             // 
             // btnStockMovementsSearch
             // 
-            this.btnStockMovementsSearch.Location = new System.Drawing.Point(920, 68);
+            this.btnStockMovementsSearch.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnStockMovementsSearch.Location = new System.Drawing.Point(662, 15);
             this.btnStockMovementsSearch.Margin = new System.Windows.Forms.Padding(3, 3, 3, 6);
             this.btnStockMovementsSearch.Name = "btnStockMovementsSearch";
             this.btnStockMovementsSearch.Size = new System.Drawing.Size(82, 23);
