@@ -289,7 +289,7 @@ namespace SyroFen.CytaVik.UI.Settings.Controls {
         }
 
         protected override void OnMouseEnter(EventArgs e) {
-            base.OnMouseLeave(e);
+            base.OnMouseEnter(e);
             ShowControls();
         }
 
