@@ -103,7 +103,9 @@ namespace SyroFen.CytaVik.UI.Settings.Controls
 		{
 			if (MapResources.ResourceManager.GetResourceSet(CultureInfo.CurrentUICulture, true, true).GetObject(ImageKey) is Image image)
 			{
-				this.image = resizedImage = image;
+				this.image = image;
+				resizedImage = image.GetThumbnailImage(image.Width, image.Height, null, IntPtr.Zero);
+				resizedImage.RotateFlip((RotateFlipType)(angle / 90));
 				// Applies the stored size and angle to the picture loaded from the resources.
 				Resize(rectangle.Width, rectangle.Height);
 			}
