@@ -21,7 +21,7 @@ namespace SyroFen.CytaVik.UI.Settings.Tabs
         private User _user;
         private string _dateFormat;
 
-        private DateTime _filterFrom = DateTime.Today;
+        private DateTime _filterFrom = DateTime.Today.AddDays(-30);
         /// <summary>
         /// The end of the date range is exclusive, so tomorrow's midnight includes all of today.
         /// </summary>
@@ -91,6 +91,7 @@ namespace SyroFen.CytaVik.UI.Settings.Tabs
                         }
                         FixedDateRangeRadioButton.Text = text;
                         FixedDateRangeRadioButton.DateRange = _user.DaysLimit == 0 ? DateRange.Today : DateRange.Custom;
+                        _filterFrom = DateTime.Today.AddDays(-_user.DaysLimit);
 
                         // With today only, neither a custom range nor monthly grouping applies.
                         if (_user.DaysLimit == 0)
@@ -872,9 +873,10 @@ namespace SyroFen.CytaVik.UI.Settings.Tabs
 
                 var i2 = 0;
                 // Sized up front: one row per deposit and per withdrawal, or one placeholder row
-                // for each empty side, plus the cash-sales and final rows, plus balances.Count.
+                // for each empty side, plus the cash-sales and final rows, plus, with currencies on,
+                // the exchange row and one row per non-CZK balance.
                 // With 2 deposits, no withdrawals and currencies off, that is 2 + 1 + 2 = 5 slots.
-                var listViewItems3 = new ListViewItem[Math.Max(1, cashRegisterMovements1.Count) + Math.Max(1, cashRegisterMovements2.Count) + 2 + (balances == null ? 0 : balances.Count)];
+                var listViewItems3 = new ListViewItem[Math.Max(1, cashRegisterMovements1.Count) + Math.Max(1, cashRegisterMovements2.Count) + 2 + (balances == null ? 0 : balances.Count + (balances.ContainsKey(CurrencyCode.CZK) ? 0 : 1))];
                 if (cashRegisterMovements1.Count == 0)
                 {
                     listViewItems3[i2++] = new ListViewItem(new string[]
