@@ -268,6 +268,7 @@ namespace SyroFen.CytaVik
             }
             catch (Exception e)
             {
+                orderId = 0;
                 Logger.Log(e);
             }
 
@@ -491,6 +492,12 @@ namespace SyroFen.CytaVik
                 {
                     var item = (SimpleOrderItem)orderItem;
                     item.Quantity = orderItem.Quantity - orderItem.PaidQuantity;
+
+                    // Stored prices already include VAT; AppendOrder and InsertOrder add it again.
+                    if (Program.Config.PricesWithoutVat)
+                    {
+                        item.Price /= 1 + item.Tax / 100;
+                    }
                     items.Add(item);
                 }
             }
