@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace SyroFen.CytaVik.Data
 {
@@ -27,22 +28,23 @@ namespace SyroFen.CytaVik.Data
                 if (units.Length < 2) return 0;
 
                 var type = units[units.Length - 1].ToUpper();
-                // The '.' is turned into ',' before parsing, as in UnitVolume.
-                var number = units[units.Length - 2].Replace('.', ',');
+                // The ',' is turned into '.' before parsing with the invariant culture, as in
+                // UnitVolume.
+                var number = units[units.Length - 2].Replace(',', '.');
 
                 switch (type)
                 {
                     case "L":
                         decimal l;
-                        if (!decimal.TryParse(number, out l)) return 0;
+                        if (!decimal.TryParse(number, NumberStyles.Number, CultureInfo.InvariantCulture, out l)) return 0;
                         return (int)(l * 1000);
                     case "DL":
                         decimal dl;
-                        if (!decimal.TryParse(number, out dl)) return 0;
+                        if (!decimal.TryParse(number, NumberStyles.Number, CultureInfo.InvariantCulture, out dl)) return 0;
                         return (int)(dl * 100);
                     case "ML":
                         decimal ml;
-                        if (!decimal.TryParse(number, out ml)) return 0;
+                        if (!decimal.TryParse(number, NumberStyles.Number, CultureInfo.InvariantCulture, out ml)) return 0;
                         return (int)ml;
                 }
 
