@@ -475,6 +475,7 @@ namespace SyroFen.CytaVik
                 }
                 catch (Exception exception)
                 {
+                    receiptId = 0;
                     Logger.Log(exception);
                 }
             }
