@@ -135,6 +135,40 @@ namespace SyroFen.CytaVik.Tests {
 		}
 
 		[Fact]
+		public void StockSheetSetsPriceAndStockByBarCode() {
+			// As a spreadsheet program stores it: text in the shared strings, numbers with a decimal point.
+			// A code listed twice updates the product made by its first row.
+			string name = "Rohlík tukový " + ++n, code = "8590" + n.ToString("D9"), file = Path.GetTempFileName();
+			var culture = Thread.CurrentThread.CurrentCulture;
+			try {
+				using (var document = SpreadsheetDocument.Create(file, DocumentFormat.OpenXml.SpreadsheetDocumentType.Workbook)) {
+					var workbook = document.AddWorkbookPart();
+					var strings = workbook.AddNewPart<SharedStringTablePart>();
+					strings.SharedStringTable = new SharedStringTable();
+					Cell Text(string text) {
+						strings.SharedStringTable.AppendChild(new SharedStringItem(new Text(text)));
+						return new Cell { DataType = CellValues.SharedString, CellValue = new CellValue((strings.SharedStringTable.Count() - 1).ToString()) };
+					}
+					var rows = new SheetData(new Row(Text("Katalog"), Text("Název"), Text("Skupina"), Text("Cena"), Text("Množství")));
+					foreach (var quantity in new[] { "40", "30" })
+						rows.AppendChild(new Row(Text(code), Text(name), Text("Pečivo"), new Cell { CellValue = new CellValue("2.5") }, new Cell { CellValue = new CellValue(quantity) }));
+					var sheet = workbook.AddNewPart<WorksheetPart>();
+					sheet.Worksheet = new Worksheet(rows);
+					workbook.Workbook = new Workbook(new Sheets(new Sheet { Id = workbook.GetIdOfPart(sheet), SheetId = 1, Name = "Zásoby" }));
+				}
+				// In the culture that the program runs in.
+				Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.GetCultureInfo("cs-CZ");
+				ImportService.ImportProducts__Norlevan(file);
+				var product = Database.GetProducts(0, name, 0, 10).Single();
+				Assert.Equal(2.5m, product.Price);
+				Assert.Equal(30m, Database.GetProductStockItem(product.Id).Quantity);
+			} finally {
+				Thread.CurrentThread.CurrentCulture = culture;
+				File.Delete(file);
+			}
+		}
+
+		[Fact]
 		public void StatisticsTotalTheSalesWithinTheUsersDayLimit() {
 			int product = Database.InsertProduct(new Product { Name = "Koláč " + ++n, Price = 45, Tax = 12, Unit = "ks", Valid = true });
 			Database.InsertReceipt(new List<SimpleOrderItem> { Item("Koláč " + n, 45, 3, product) }, PaymentMethod.Cash, 135, Currency.Default, null);

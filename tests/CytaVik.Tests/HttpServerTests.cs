@@ -114,9 +114,16 @@ namespace SyroFen.CytaVik.Tests {
 			int other = Database.InsertOrder(items, (Table)null, false), from = NewTable(), to = NewTable();
 			Text("POST", "order", "table_id=" + from + Item(0, "Pivo", "45", 2), HttpStatusCode.Created);
 			Text("POST", "order", "table_id=" + to + Item(0, "Rum", "60", 1), HttpStatusCode.Created);
-			Text("GET", "move-order/" + from + "/" + to);
+			// With prices entered without VAT, the stored prices already hold it and move as they are.
+			Program.Config.PricesWithoutVat = true;
+			try {
+				Text("GET", "move-order/" + from + "/" + to);
+			} finally {
+				Program.Config.PricesWithoutVat = false;
+			}
 			Text("GET", "table-order/" + from, status: HttpStatusCode.NotFound);
 			Assert.Equal(new[] { "Rum 1", "Pivo 2" }, Lines(Json("table-order/" + to)["items"]));
+			Assert.Equal(45m, (decimal)Json("table-order/" + to)["items"][1]["price"]);
 			Assert.False(Database.GetOrder(other).Canceled);
 
 			Text("POST", "cancel-order", "table_id=" + to, HttpStatusCode.NoContent);

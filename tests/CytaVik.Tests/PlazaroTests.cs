@@ -94,9 +94,19 @@ namespace SyroFen.CytaVik.Tests {
 		[Fact]
 		public void ItemAddedAtTheTillIsSentBack() {
 			var id = StartWithReservation("102", out var orderId, Item("Pivo", 45.5m, 2, 21), Item("Snídaně", 150, 1, 12));
-			Database.AppendOrder(orderId, new List<SimpleOrderItem> { new SimpleOrderItem { Name = "Víno", Price = 90, Tax = 21, Quantity = 1, Unit = "ks" } }, false);
+			var wine = new StockItem { Name = "Víno sudové", Unit = "l", Category = "" };
+			wine.Id = Database.InsertStockItem(wine);
+			var productId = Database.InsertProduct(new Product { Name = "Víno", Price = 90, Tax = 21, Unit = "ks", Valid = true });
+			Assert.True(Database.UpdateProductRecipe(productId, new List<RecipeItem> { new RecipeItem { StockItemId = wine.Id, Quantity = 0.2m } }));
+			Database.AppendOrder(orderId, new List<SimpleOrderItem> { new SimpleOrderItem { ProductId = productId, Name = "Víno", Price = 90, Tax = 21, Quantity = 1, Unit = "ks" } }, false);
 			WaitFor(() => RemoteItems(id).Count == 3);
 			Assert.Equal(new[] { ("Pivo", 2), ("Snídaně", 1), ("Víno", 1) }, RemoteItems(id));
+
+			// Víno taken off and one Pivo less on the service: Víno's line leaves the till's order and its stock comes back.
+			service.Call("POST", $"/api/v1/cytavik/reservations/{id}/items", new[] { Item("Víno", 90, -1, 21), Item("Pivo", 45.5m, -1, 21) });
+			WaitFor(() => Database.GetOrder(orderId).Items.Count == 2);
+			Assert.Equal(new[] { ("Pivo", 1m), ("Snídaně", 1m) }, Database.GetOrder(orderId).Items.Select(x => (x.Name, x.Quantity)));
+			Assert.Equal(0m, Database.GetStockItem(wine.Id).Quantity);
 		}
 
 		[Fact]

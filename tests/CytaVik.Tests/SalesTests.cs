@@ -47,6 +47,19 @@ namespace SyroFen.CytaVik.Tests {
 			Assert.True(order.Paid);
 			Assert.True(order.Closed);
 
+			// A separated 10 % discount on a partly paid order takes 10 % of what is left: 2 × 45 less 9.
+			var partlyPaidId = Database.InsertOrder(new List<SimpleOrderItem> { Item("Pivo", 45, 21, 3) }, (Table)null, false);
+			var beer = Database.GetOrder(partlyPaidId).Items.Single();
+			beer.Quantity = 1;
+			Database.InsertReceipt(new Order { Items = new List<OrderItem> { beer } }, PaymentMethod.Card, 0, Currency.Default, null);
+			Program.Config.CustomerDiscountSeparated = true;
+			try {
+				receiptId = Database.InsertReceipt(Database.GetOrder(partlyPaidId), PaymentMethod.Card, 0, Currency.Default, new Customer { Name = "Stálý host", Address = "", IC = "", DIC = "", Discount = 10 });
+			} finally {
+				Program.Config.CustomerDiscountSeparated = false;
+			}
+			Assert.Equal(81m, Database.GetReceipt(receiptId).Price);
+
 			var otherId = Database.InsertOrder(new List<SimpleOrderItem> { Item("Kofola", 35, 21, 2) }, (Table)null, false);
 			Assert.True(Database.CancelOrder(otherId));
 			Assert.True(Database.GetOrder(otherId).Canceled);
