@@ -1,4 +1,4 @@
--- Base schema of CytaVik: the tables that the update steps in Database.11.cs alter or reference
+-- Base schema of CytaVik: the tables that the update steps in Database.UpdateSteps.cs alter or reference
 -- but never create, as they stand before step 2, and the rows the program expects. Load it into
 -- an empty database; Database.UpdateDatabase then runs steps 2..72 on it.
 SET NAMES utf8mb4;
