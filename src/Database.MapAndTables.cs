@@ -259,7 +259,7 @@ namespace SyroFen.CytaVik
         /// Tax rates in ascending order. On error the rates read so far are returned, possibly
         /// none.
         /// </summary>
-        public static List<decimal> GeTaxes()
+        public static List<decimal> GetTaxes()
         {
             var taxes = new List<decimal>();
 
@@ -319,9 +319,7 @@ namespace SyroFen.CytaVik
                     // removed and no insert is built. An empty VALUES list would not be valid SQL.
                     if (tables.Count == 0)
                     {
-                        const string sql3 = "DELETE FROM `table` WHERE image_key IS NOT NULL";
-
-                        using (var command = new MySqlCommand(sql3, mySqlConnection))
+                        using (var command = new MySqlCommand("DELETE FROM `table` WHERE image_key IS NOT NULL", mySqlConnection))
                         {
                             command.ExecuteNonQuery();
                         }
@@ -422,7 +420,7 @@ namespace SyroFen.CytaVik
 
         public static List<MapTable> GetMapTables()
         {
-            var mWMapTables = new List<MapTable>();
+            var mapTables = new List<MapTable>();
 
             try
             {
@@ -436,7 +434,7 @@ namespace SyroFen.CytaVik
 
                         using (var mySqlDataReader = mySqlCommand.ExecuteReader())
                         {
-                            while (mySqlDataReader.Read()) mWMapTables.Add(new MapTable(mySqlDataReader.GetInt32("id"), mySqlDataReader.GetString("name"), mySqlDataReader.GetString("image_key"), new Rectangle(mySqlDataReader.GetInt32("x"), mySqlDataReader.GetInt32("y"), mySqlDataReader.GetInt32("width"), mySqlDataReader.GetInt32("height")), mySqlDataReader.GetInt32("angle")));
+                            while (mySqlDataReader.Read()) mapTables.Add(new MapTable(mySqlDataReader.GetInt32("id"), mySqlDataReader.GetString("name"), mySqlDataReader.GetString("image_key"), new Rectangle(mySqlDataReader.GetInt32("x"), mySqlDataReader.GetInt32("y"), mySqlDataReader.GetInt32("width"), mySqlDataReader.GetInt32("height")), mySqlDataReader.GetInt32("angle")));
                         }
                     }
                 }
@@ -446,7 +444,7 @@ namespace SyroFen.CytaVik
                 Logger.Log(exception);
             }
 
-            return mWMapTables;
+            return mapTables;
         }
 
         /// <summary>

@@ -475,8 +475,7 @@ namespace SyroFen.CytaVik
                         if (!DBNull.Value.Equals(row["payment_method"])) faktura.ZpusobPlatby = row["payment_method"].ToString();
 
                         // DPH is always 0 here.
-                        int dph = 0;
-                        faktura.DPH = dph;
+                        faktura.DPH = 0;
 
                         fakturas.Add(faktura);
                     }
@@ -697,7 +696,7 @@ namespace SyroFen.CytaVik
                                 Quantity = dataReader.GetDecimal("quantity"),
                                 Unit = dataReader.GetString("unit"),
                                 Price = dataReader.GetDecimal("price"),
-                                PaymentMethod = (dataReader.GetInt32("payment_method_id") == 3 && Program.Config.CustomPaymentMethodName != null ? Program.Config.CustomPaymentMethodName : dataReader.GetString("payment_method")),
+                                PaymentMethod = (dataReader.GetInt32("payment_method_id") == (int)PaymentMethod.Ticket && Program.Config.CustomPaymentMethodName != null ? Program.Config.CustomPaymentMethodName : dataReader.GetString("payment_method")),
                                 Tax = dataReader.GetDecimal("tax"),
                                 CategoryId = dataReader.GetInt32("category_id"),
                                 CategoryName = dataReader.GetString("category_name")

@@ -64,7 +64,7 @@ namespace SyroFen.CytaVik {
       public static Product GetProduct(this MySqlDataReader reader, string prefix = null) {
          prefix = prefix != null ? prefix + "_" : "";
          // Category is null when category_id is NULL.
-         Product result = new Product {
+         return new Product {
             Id = reader.GetInt32(prefix + "id"),
             Number = reader.GetInt32(prefix + "number"),
             BarCodes = reader.IsDBNull(reader.GetOrdinal(prefix + "bar_codes")) ? null : Product.ParseBarCodes(reader.GetString(prefix + "bar_codes"), '|', false),
@@ -82,7 +82,6 @@ namespace SyroFen.CytaVik {
             Unit = reader.GetString(prefix + "unit"),
             Color = System.Drawing.Color.FromArgb(reader.GetInt32(prefix + "color"))
          };
-         return result;
       }
    }
 }

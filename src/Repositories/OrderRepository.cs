@@ -32,12 +32,11 @@ namespace SyroFen.CytaVik.Repositories
                 {
                     cn.Open();
 
-                    var rowsInsert = 0;
+                    var ordersUpdated = 0;
 
-                    var rnd = new Random();
                     // Each call gets its own table, named with a random suffix, to hold the
                     // difference between the list and the stored lines.
-                    var tmpTable = string.Format("tmp_order_item_{0}", rnd.Next());
+                    var tmpTable = string.Format("tmp_order_item_{0}", new Random().Next());
 
                     // The new table numbers rows from 1 in insert order. The matching loop relies
                     // on this by using i + 1 as the row id.
@@ -149,11 +148,11 @@ namespace SyroFen.CytaVik.Repositories
                         using (var cmd = new MySqlCommand("UPDATE `order` o SET o.items = (SELECT COUNT(*) FROM order_item oi WHERE oi.order_id = o.id) WHERE o.id = ?order_id", cn))
                         {
                             cmd.Parameters.AddWithValue("?order_id", id);
-                            rowsInsert = cmd.ExecuteNonQuery();
+                            ordersUpdated = cmd.ExecuteNonQuery();
                         }
 
                         // status closed
-                        if (rowsInsert > 0)
+                        if (ordersUpdated > 0)
                         {
                             // An order with no lines left is closed; otherwise it is reopened.
                             using (var cmd = new MySqlCommand("UPDATE `order` SET closed = IF(items = 0, 1, 0) WHERE id = ?order_id", cn))
