@@ -7,7 +7,7 @@ namespace SyroFen.CytaVik.Extensions
         /// <summary>
         /// Midnight of the first day of the date's month.
         /// </summary>
-        public static DateTime FistDayOfMonth(this DateTime date)
+        public static DateTime FirstDayOfMonth(this DateTime date)
         {
             return new DateTime(date.Year, date.Month, 1, 0, 0, 0, date.Kind);
         }

@@ -220,9 +220,7 @@ namespace SyroFen.CytaVik.Modules
                                         {
                                             if (externalTable.Tag is Reservation reservation)
                                             {
-                                                var createReservationItems = CreateReservationItems(reservation.Id, diff);
-
-                                                if (createReservationItems != null)
+                                                if (CreateReservationItems(reservation.Id, diff) != null)
                                                 {
                                                     // Once the push is accepted, the table is marked
                                                     // synced, so later passes treat the remote items as
@@ -232,9 +230,7 @@ namespace SyroFen.CytaVik.Modules
                                             }
                                             else if (externalTable.Tag is RetailSaleAccount retailSaleAccount)
                                             {
-                                                var createRetailSaleAccountItems = CreateRetailSaleAccountItems(retailSaleAccount.Id, diff);
-
-                                                if (createRetailSaleAccountItems != null)
+                                                if (CreateRetailSaleAccountItems(retailSaleAccount.Id, diff) != null)
                                                 {
                                                     TableRepository.UpdateSynced(externalTable.Id);
                                                 }
@@ -346,7 +342,7 @@ namespace SyroFen.CytaVik.Modules
                 {
                     var jsonObj = JObject.Parse(reader.ReadToEnd());
                     // Only the "general" object is mapped, using the snake_case serializer.
-                    return jsonObj["general"].ToObject<Property>(js);
+                    return jsonObj["general"].ToObject<Property>(serializer);
                 }
             }
             catch (WebException ex)
@@ -403,9 +399,9 @@ namespace SyroFen.CytaVik.Modules
         /// Shared snake_case mapping for every API payload, for example VatRate to vat_rate and
         /// CompanyIsVatPayer to company_is_vat_payer.
         /// </summary>
-        private static DefaultContractResolver cr = new DefaultContractResolver { NamingStrategy = new SnakeCaseNamingStrategy() };
-        private static JsonSerializer js = new JsonSerializer { ContractResolver = cr };
-        private static JsonSerializerSettings jss = new JsonSerializerSettings { ContractResolver = cr };
+        private static DefaultContractResolver contractResolver = new DefaultContractResolver { NamingStrategy = new SnakeCaseNamingStrategy() };
+        private static JsonSerializer serializer = new JsonSerializer { ContractResolver = contractResolver };
+        private static JsonSerializerSettings serializerSettings = new JsonSerializerSettings { ContractResolver = contractResolver };
 
         public List<RetailSaleAccount> GetRetailSaleAccounts(bool enableModule = true)
         {
@@ -417,7 +413,7 @@ namespace SyroFen.CytaVik.Modules
                 {
                     var str = reader.ReadToEnd();
                     // An empty body means an empty list, not a failure.
-                    return str.Length > 0 ? JsonConvert.DeserializeObject<List<RetailSaleAccount>>(str, jss) : new List<RetailSaleAccount>();
+                    return str.Length > 0 ? JsonConvert.DeserializeObject<List<RetailSaleAccount>>(str, serializerSettings) : new List<RetailSaleAccount>();
                 }
             }
             catch (WebException ex)
@@ -448,7 +444,7 @@ namespace SyroFen.CytaVik.Modules
                 using (var reader = new StreamReader(responseStream))
                 {
                     var str = reader.ReadToEnd();
-                    return str.Length > 0 ? JsonConvert.DeserializeObject<List<RetailSaleAccountItem>>(str, jss) : new List<RetailSaleAccountItem>();
+                    return str.Length > 0 ? JsonConvert.DeserializeObject<List<RetailSaleAccountItem>>(str, serializerSettings) : new List<RetailSaleAccountItem>();
                 }
             }
             catch (WebException ex)
@@ -479,7 +475,7 @@ namespace SyroFen.CytaVik.Modules
                 using (var reader = new StreamReader(responseStream))
                 {
                     var str = reader.ReadToEnd();
-                    return str.Length > 0 ? JsonConvert.DeserializeObject<List<Reservation>>(str, jss) : new List<Reservation>();
+                    return str.Length > 0 ? JsonConvert.DeserializeObject<List<Reservation>>(str, serializerSettings) : new List<Reservation>();
                 }
             }
             catch (WebException ex)
@@ -510,7 +506,7 @@ namespace SyroFen.CytaVik.Modules
                 using (var reader = new StreamReader(responseStream))
                 {
                     var str = reader.ReadToEnd();
-                    return str.Length > 0 ? JsonConvert.DeserializeObject<List<ReservationItem>>(str, jss) : new List<ReservationItem>();
+                    return str.Length > 0 ? JsonConvert.DeserializeObject<List<ReservationItem>>(str, serializerSettings) : new List<ReservationItem>();
                 }
             }
             catch (WebException ex)
@@ -541,7 +537,7 @@ namespace SyroFen.CytaVik.Modules
                 using (var responseStream = response.GetResponseStream())
                 using (var reader = new StreamReader(responseStream))
                 {
-                    return JsonConvert.DeserializeObject<RetailSaleAccount>(reader.ReadToEnd(), jss);
+                    return JsonConvert.DeserializeObject<RetailSaleAccount>(reader.ReadToEnd(), serializerSettings);
                 }
             }
             catch (WebException ex)
@@ -574,12 +570,12 @@ namespace SyroFen.CytaVik.Modules
                 }
 
                 // Quantities can be negative here, meaning a removal pushed from the till.
-                using (var response = (HttpWebResponse)CreateRequest($"/cytavik/retail-sale-accounts/{id}/items", "POST", JsonConvert.SerializeObject(data, jss), "application/json").GetResponse())
+                using (var response = (HttpWebResponse)CreateRequest($"/cytavik/retail-sale-accounts/{id}/items", "POST", JsonConvert.SerializeObject(data, serializerSettings), ContentType.Json).GetResponse())
                 using (var responseStream = response.GetResponseStream())
                 using (var reader = new StreamReader(responseStream))
                 {
                     var str = reader.ReadToEnd();
-                    return str.Length > 0 ? JsonConvert.DeserializeObject<List<RetailSaleAccountItem>>(str, jss) : new List<RetailSaleAccountItem>();
+                    return str.Length > 0 ? JsonConvert.DeserializeObject<List<RetailSaleAccountItem>>(str, serializerSettings) : new List<RetailSaleAccountItem>();
                 }
             }
             catch (WebException ex)
@@ -611,12 +607,12 @@ namespace SyroFen.CytaVik.Modules
                     data.Add(ReservationItem.From(item));
                 }
 
-                using (var response = (HttpWebResponse)CreateRequest($"/cytavik/reservations/{id}/items", "POST", JsonConvert.SerializeObject(data, jss), "application/json").GetResponse())
+                using (var response = (HttpWebResponse)CreateRequest($"/cytavik/reservations/{id}/items", "POST", JsonConvert.SerializeObject(data, serializerSettings), ContentType.Json).GetResponse())
                 using (var responseStream = response.GetResponseStream())
                 using (var reader = new StreamReader(responseStream))
                 {
                     var str = reader.ReadToEnd();
-                    return str.Length > 0 ? JsonConvert.DeserializeObject<List<ReservationItem>>(str, jss) : new List<ReservationItem>();
+                    return str.Length > 0 ? JsonConvert.DeserializeObject<List<ReservationItem>>(str, serializerSettings) : new List<ReservationItem>();
                 }
             }
             catch (WebException ex)

@@ -13,8 +13,8 @@ namespace SyroFen.CytaVik.Services {
         public static void ExportToPohoda(List<Receipt> receipts, string filename) {
             // A fresh NumberFormatInfo is culture-independent, so decimals get a dot regardless of
             // the user's regional settings.
-            var culture = new System.Globalization.NumberFormatInfo();
-            culture.NumberDecimalSeparator = ".";
+            var numberFormat = new System.Globalization.NumberFormatInfo();
+            numberFormat.NumberDecimalSeparator = ".";
 
             // The pack id comes from the current ticks, so exports made at different moments get
             // different ids. The ico comes from the configuration.
@@ -84,8 +84,8 @@ namespace SyroFen.CytaVik.Services {
                     // Pohoda gets the unit price without VAT, derived from the gross price. For
                     // example, 121 at 21 % gives 121 / 1.21 = 100. The value is not rounded, and
                     // the name is escaped because it is free text.
-                    xml += "<inv:invoiceItem><inv:text>" + System.Security.SecurityElement.Escape(item.Name) + "</inv:text><inv:quantity>" + item.Quantity.ToString(culture) + "</inv:quantity>" +
-                        "<inv:rateVAT>" + vatType + "</inv:rateVAT><inv:homeCurrency><typ:unitPrice>" + (item.Price / (1 + item.Tax / 100)).ToString(culture) + "</typ:unitPrice></inv:homeCurrency></inv:invoiceItem>";
+                    xml += "<inv:invoiceItem><inv:text>" + System.Security.SecurityElement.Escape(item.Name) + "</inv:text><inv:quantity>" + item.Quantity.ToString(numberFormat) + "</inv:quantity>" +
+                        "<inv:rateVAT>" + vatType + "</inv:rateVAT><inv:homeCurrency><typ:unitPrice>" + (item.Price / (1 + item.Tax / 100)).ToString(numberFormat) + "</typ:unitPrice></inv:homeCurrency></inv:invoiceItem>";
                 }
                 xml += "</inv:invoiceDetail>";
                 xml += "<inv:invoiceSummary><inv:roundingDocument>none</inv:roundingDocument></inv:invoiceSummary>";
@@ -97,9 +97,9 @@ namespace SyroFen.CytaVik.Services {
         }
 
         public static void ExportToCSV(List<Receipt> receipts, string filename) {
-            var culture = new System.Globalization.NumberFormatInfo();
+            var numberFormat = new System.Globalization.NumberFormatInfo();
             // A comma can be the decimal separator because fields are separated by semicolons.
-            culture.NumberDecimalSeparator = ",";
+            numberFormat.NumberDecimalSeparator = ",";
 
             // The VAT columns in this header appear only for VAT payers. The row code adds the
             // matching values under the same condition, so both checks must stay in step.
@@ -110,12 +110,12 @@ namespace SyroFen.CytaVik.Services {
                 decimal totalWithTax = items.Sum(x => x.Price * x.Quantity);
                 // Writing the number as ="…" makes a spreadsheet keep it as text, so leading zeros
                 // survive.
-                csv += string.Format("=\"{0}\";{1};{2}", receipt.Number, receipt.DateTime.ToString("yyy-MM-dd HH:mm:ss"), totalWithTax.ToString(culture));
+                csv += string.Format("=\"{0}\";{1};{2}", receipt.Number, receipt.DateTime.ToString("yyy-MM-dd HH:mm:ss"), totalWithTax.ToString(numberFormat));
                 if (Program.Config.CompanyIsVatPayer) {
                     // The base is computed per item and then summed, and VAT is the difference
                     // from the gross total. For example, 242 at 21 % gives base 200 and VAT 42.
                     decimal totalWithoutTax = items.Sum(x => (x.Price * x.Quantity) / (1 + (x.Tax / 100)));
-                    csv += string.Format(";{0};{1}", Math.Round(totalWithTax - totalWithoutTax, 2).ToString(culture), Math.Round(totalWithoutTax, 2).ToString(culture));
+                    csv += string.Format(";{0};{1}", Math.Round(totalWithTax - totalWithoutTax, 2).ToString(numberFormat), Math.Round(totalWithoutTax, 2).ToString(numberFormat));
                 }
                 csv += string.Format(";{0}\r\n", Database.PaymentMethodToString(receipt.PaymentMethod));
             }
@@ -128,8 +128,8 @@ namespace SyroFen.CytaVik.Services {
         /// VAT breakdown, then cash register state.
         /// </summary>
         public static void ExportStatement(int id, string filename) {
-            var culture = new System.Globalization.NumberFormatInfo();
-            culture.NumberDecimalSeparator = ",";
+            var numberFormat = new System.Globalization.NumberFormatInfo();
+            numberFormat.NumberDecimalSeparator = ",";
 
             DateTime dateTime = Database.GetStatementDateTime(id);
             List<Data.Statements.Item> items = Database.GetStatementItems(id);
@@ -170,15 +170,15 @@ namespace SyroFen.CytaVik.Services {
                 // Grouping by name, unit and rate keeps the same product sold at two rates on
                 // separate lines. Rows are sorted by the number of item lines, not by quantity.
                 // Price is the gross total, Quantity × Price.
-                var producsInCategory = items.Where(item => item.CategoryName == category).GroupBy(item => new { item.Name, item.Unit, item.Tax }).Select(group => new { group.Key, Count = group.Count(), Quantity = group.Sum(x => x.Quantity), Price = group.Sum(x => (x.Quantity * x.Price)) }).OrderByDescending(o => o.Count).ToList();
+                var productsInCategory = items.Where(item => item.CategoryName == category).GroupBy(item => new { item.Name, item.Unit, item.Tax }).Select(group => new { group.Key, Count = group.Count(), Quantity = group.Sum(x => x.Quantity), Price = group.Sum(x => (x.Quantity * x.Price)) }).OrderByDescending(o => o.Count).ToList();
                 csv += "\r\n" + StringExtensions.EscapeCSV(category, ";") + "\r\nMnožství;Jedn.;Položka;DPH %;Základ bez DPH;DPH;Celkem s DPH\r\n";
 
-                if (producsInCategory.Count() > 0) {
-                    foreach (var item in producsInCategory) {
+                if (productsInCategory.Count() > 0) {
+                    foreach (var item in productsInCategory) {
                         // Base and VAT are rounded separately from the unrounded gross total. For
                         // example, 100 at 21 % gives base 82,644… → 82,64 and VAT 17,355… → 17,36.
                         // An empty unit is shown as "ks".
-                        csv += String.Format("{0};{1};{2};{3};{4};{5};{6}\r\n", item.Quantity.ToString(culture), item.Key.Unit == "" ? "ks" : StringExtensions.EscapeCSV(item.Key.Unit, ";"), StringExtensions.EscapeCSV(item.Key.Name, ";"), item.Key.Tax.ToString(culture), Math.Round(item.Price / (1 + (item.Key.Tax / 100)), 2).ToString(culture), Math.Round(item.Price - (item.Price / (1 + (item.Key.Tax / 100))), 2).ToString(culture), Math.Round(item.Price, 2).ToString(culture));
+                        csv += String.Format("{0};{1};{2};{3};{4};{5};{6}\r\n", item.Quantity.ToString(numberFormat), item.Key.Unit == "" ? "ks" : StringExtensions.EscapeCSV(item.Key.Unit, ";"), StringExtensions.EscapeCSV(item.Key.Name, ";"), item.Key.Tax.ToString(numberFormat), Math.Round(item.Price / (1 + (item.Key.Tax / 100)), 2).ToString(numberFormat), Math.Round(item.Price - (item.Price / (1 + (item.Key.Tax / 100))), 2).ToString(numberFormat), Math.Round(item.Price, 2).ToString(numberFormat));
                     }
                 } else {
                     // Every known category gets a heading, even when it has no items.
@@ -191,7 +191,7 @@ namespace SyroFen.CytaVik.Services {
             if (it.Count() > 0) {
                 csv += "\r\nNezařazeno\r\nMnožství;Jedn.;Položka;DPH %;Základ bez DPH;DPH;Celkem s DPH\r\n";
                 foreach (var item in it) {
-                    csv += String.Format("{0};{1};{2};{3};{4};{5};{6}\r\n", item.Quantity.ToString(culture), item.Key.Unit == "" ? "ks" : StringExtensions.EscapeCSV(item.Key.Unit, ";"), StringExtensions.EscapeCSV(item.Key.Name, ";"), item.Key.Tax.ToString(culture), Math.Round(item.Price / (1 + (item.Key.Tax / 100)), 2).ToString(culture), Math.Round(item.Price - (item.Price / (1 + (item.Key.Tax / 100))), 2).ToString(culture), Math.Round(item.Price, 2).ToString(culture));
+                    csv += String.Format("{0};{1};{2};{3};{4};{5};{6}\r\n", item.Quantity.ToString(numberFormat), item.Key.Unit == "" ? "ks" : StringExtensions.EscapeCSV(item.Key.Unit, ";"), StringExtensions.EscapeCSV(item.Key.Name, ";"), item.Key.Tax.ToString(numberFormat), Math.Round(item.Price / (1 + (item.Key.Tax / 100)), 2).ToString(numberFormat), Math.Round(item.Price - (item.Price / (1 + (item.Key.Tax / 100))), 2).ToString(numberFormat), Math.Round(item.Price, 2).ToString(numberFormat));
                 }
             }
 
@@ -202,12 +202,12 @@ namespace SyroFen.CytaVik.Services {
                 paymentMethods++;
                 var its = items.Where(item => item.PaymentMethod == paymentMethod.Key).ToList();
                 // The count is of distinct receipt numbers, not item lines. The amount is gross.
-                csv += its.GroupBy(x => x.ReceiptNo).Count() + ";" + StringExtensions.EscapeCSV(paymentMethod.Key, ";") + ";" + Math.Round(its.Sum(x => x.Quantity * x.Price), 2).ToString(culture) + "\r\n";
+                csv += its.GroupBy(x => x.ReceiptNo).Count() + ";" + StringExtensions.EscapeCSV(paymentMethod.Key, ";") + ";" + Math.Round(its.Sum(x => x.Quantity * x.Price), 2).ToString(numberFormat) + "\r\n";
 
                 foreach (var tax in its.GroupBy(item => item.Tax).OrderBy(o => o.Key)) {
                     // VAT amount per rate within this payment method. It goes in the fourth
                     // column, so the gross column is left empty.
-                    csv += ";DPH " + tax.Key.ToString(culture) + " %;;" + Math.Round(its.Where(item => item.Tax == tax.Key).Sum(x => (x.Quantity * x.Price) - (x.Quantity * x.Price) / (1 + (x.Tax / 100))), 2).ToString(culture) + "\r\n";
+                    csv += ";DPH " + tax.Key.ToString(numberFormat) + " %;;" + Math.Round(its.Where(item => item.Tax == tax.Key).Sum(x => (x.Quantity * x.Price) - (x.Quantity * x.Price) / (1 + (x.Tax / 100))), 2).ToString(numberFormat) + "\r\n";
                 }
             }
 
@@ -217,7 +217,7 @@ namespace SyroFen.CytaVik.Services {
                 csv += "\r\n\r\nRozpis DPH\r\nDPH %;Částka\r\n";
             }
             foreach (var tax in items.GroupBy(item => item.Tax).OrderBy(o => o.Key)) {
-                csv += tax.Key.ToString(culture) + ";" + Math.Round(items.Where(item => item.Tax == tax.Key).Sum(x => (x.Quantity * x.Price) - (x.Quantity * x.Price) / (1 + (x.Tax / 100))), 2).ToString(culture) + "\r\n";
+                csv += tax.Key.ToString(numberFormat) + ";" + Math.Round(items.Where(item => item.Tax == tax.Key).Sum(x => (x.Quantity * x.Price) - (x.Quantity * x.Price) / (1 + (x.Tax / 100))), 2).ToString(numberFormat) + "\r\n";
             }
 
             // Movements are split by sign, and a zero amount counts as a deposit.
@@ -228,30 +228,30 @@ namespace SyroFen.CytaVik.Services {
             csv += "\r\n\r\nStav kasy\r\nPopis;Celkem s DPH\r\n";
             // The heading row carries 0 only when there are no movements. Otherwise the amounts
             // follow on their own rows.
-            csv += "Vklady do kasy;" + (dep.Count == 0 ? 0.ToString(culture) : "") + "\r\n";
+            csv += "Vklady do kasy;" + (dep.Count == 0 ? 0.ToString(numberFormat) : "") + "\r\n";
             foreach (CashRegisterMovement movement in dep) {
                 // Newlines in the note are replaced so that one movement stays on one CSV row.
-                csv += StringExtensions.EscapeCSV(movement.Note.Replace("\n", " "), ";") + ";" + Math.Round(movement.Amount, 2).ToString(culture) + "\r\n";
+                csv += StringExtensions.EscapeCSV(movement.Note.Replace("\n", " "), ";") + ";" + Math.Round(movement.Amount, 2).ToString(numberFormat) + "\r\n";
             }
-            csv += "Výběry z kasy;" + (w.Count == 0 ? 0.ToString(culture) : "") + "\r\n";
+            csv += "Výběry z kasy;" + (w.Count == 0 ? 0.ToString(numberFormat) : "") + "\r\n";
             foreach (CashRegisterMovement movement in w) {
-                csv += StringExtensions.EscapeCSV(movement.Note.Replace("\n", " "), ";") + ";" + Math.Round(movement.Amount, 2).ToString(culture) + "\r\n";
+                csv += StringExtensions.EscapeCSV(movement.Note.Replace("\n", " "), ";") + ";" + Math.Round(movement.Amount, 2).ToString(numberFormat) + "\r\n";
             }
-            csv += "Tržba v hotovosti;" + Math.Round(balance, 2).ToString(culture) + "\r\n";
+            csv += "Tržba v hotovosti;" + Math.Round(balance, 2).ToString(numberFormat) + "\r\n";
             if (cashRegisterBalancesByCurrency != null) {
                 // This is the difference between the register balance and the gross sales of all
                 // items in the statement. For example, a balance of 1000 against sales of 990
                 // gives 10.
-                csv += " - z toho kurzový zisk/ztráta;" + Math.Round(balance - items.Sum(x => x.Quantity * x.Price), 2).ToString(culture) + "\r\n";
+                csv += " - z toho kurzový zisk/ztráta;" + Math.Round(balance - items.Sum(x => x.Quantity * x.Price), 2).ToString(numberFormat) + "\r\n";
             }
             // When currency balances exist and include CZK, the final balance is the CZK entry.
             // Otherwise it is the overall balance. Other currencies follow as rows with an empty
             // label column.
-            csv += "KONEČNÝ ZŮSTATEK V KASE;" + (cashRegisterBalancesByCurrency == null || !cashRegisterBalancesByCurrency.ContainsKey(CurrencyCode.CZK) ? Math.Round(balance, 2).ToString(culture) : Math.Round(cashRegisterBalancesByCurrency[CurrencyCode.CZK], 2).ToString(culture)) + "\r\n";
+            csv += "KONEČNÝ ZŮSTATEK V KASE;" + (cashRegisterBalancesByCurrency == null || !cashRegisterBalancesByCurrency.ContainsKey(CurrencyCode.CZK) ? Math.Round(balance, 2).ToString(numberFormat) : Math.Round(cashRegisterBalancesByCurrency[CurrencyCode.CZK], 2).ToString(numberFormat)) + "\r\n";
             if (cashRegisterBalancesByCurrency != null) {
                 foreach (var currencyBalance in cashRegisterBalancesByCurrency) {
                     if (currencyBalance.Key != CurrencyCode.CZK) {
-                        csv += ";" + Math.Round(currencyBalance.Value, 2).ToString(culture) + "\r\n";
+                        csv += ";" + Math.Round(currencyBalance.Value, 2).ToString(numberFormat) + "\r\n";
                     }
                 }
             }
@@ -264,8 +264,8 @@ namespace SyroFen.CytaVik.Services {
         /// period name and there is no handover line.
         /// </summary>
         public static void ExportStatement(GroupedStatements statements, string filename) {
-            var culture = new System.Globalization.NumberFormatInfo();
-            culture.NumberDecimalSeparator = ",";
+            var numberFormat = new System.Globalization.NumberFormatInfo();
+            numberFormat.NumberDecimalSeparator = ",";
 
             var items = Repositories.StatementRepository.GetAllItems(statements.DateRange.Start, statements.DateRange.End);
             var cashRegisterMovements = Repositories.CashRegisterRepository.GetAllDepositsAndWithdrawals(statements.DateRange.Start, statements.DateRange.End);
@@ -301,11 +301,11 @@ namespace SyroFen.CytaVik.Services {
 
             // Výpis produktů 
             foreach (var category in categories) {
-                var producsInCategory = items.Where(item => item.CategoryName == category).GroupBy(item => new { item.Name, item.Unit, item.Tax }).Select(group => new { group.Key, Count = group.Count(), Quantity = group.Sum(x => x.Quantity), Price = group.Sum(x => (x.Quantity * x.Price)) }).OrderByDescending(o => o.Count).ToList();
+                var productsInCategory = items.Where(item => item.CategoryName == category).GroupBy(item => new { item.Name, item.Unit, item.Tax }).Select(group => new { group.Key, Count = group.Count(), Quantity = group.Sum(x => x.Quantity), Price = group.Sum(x => (x.Quantity * x.Price)) }).OrderByDescending(o => o.Count).ToList();
                 csv += "\r\n" + StringExtensions.EscapeCSV(category, ";") + "\r\nMnožství;Jedn.;Položka;DPH %;Základ bez DPH;DPH;Celkem s DPH\r\n";
-                if (producsInCategory.Count() > 0) {
-                    foreach (var item in producsInCategory) {
-                        csv += String.Format("{0};{1};{2};{3};{4};{5};{6}\r\n", item.Quantity.ToString(culture), item.Key.Unit == "" ? "ks" : StringExtensions.EscapeCSV(item.Key.Unit, ";"), StringExtensions.EscapeCSV(item.Key.Name, ";"), item.Key.Tax.ToString(culture), Math.Round(item.Price / (1 + (item.Key.Tax / 100)), 2).ToString(culture), Math.Round(item.Price - (item.Price / (1 + (item.Key.Tax / 100))), 2).ToString(culture), Math.Round(item.Price, 2).ToString(culture));
+                if (productsInCategory.Count() > 0) {
+                    foreach (var item in productsInCategory) {
+                        csv += String.Format("{0};{1};{2};{3};{4};{5};{6}\r\n", item.Quantity.ToString(numberFormat), item.Key.Unit == "" ? "ks" : StringExtensions.EscapeCSV(item.Key.Unit, ";"), StringExtensions.EscapeCSV(item.Key.Name, ";"), item.Key.Tax.ToString(numberFormat), Math.Round(item.Price / (1 + (item.Key.Tax / 100)), 2).ToString(numberFormat), Math.Round(item.Price - (item.Price / (1 + (item.Key.Tax / 100))), 2).ToString(numberFormat), Math.Round(item.Price, 2).ToString(numberFormat));
                     }
                 } else {
                     csv += "Žádné položky\r\n";
@@ -316,7 +316,7 @@ namespace SyroFen.CytaVik.Services {
             if (it.Count() > 0) {
                 csv += "\r\nNezařazeno\r\nMnožství;Jedn.;Položka;DPH %;Základ bez DPH;DPH;Celkem s DPH\r\n";
                 foreach (var item in it) {
-                    csv += String.Format("{0};{1};{2};{3};{4};{5};{6}\r\n", item.Quantity.ToString(culture), item.Key.Unit == "" ? "ks" : StringExtensions.EscapeCSV(item.Key.Unit, ";"), StringExtensions.EscapeCSV(item.Key.Name, ";"), item.Key.Tax.ToString(culture), Math.Round(item.Price / (1 + (item.Key.Tax / 100)), 2).ToString(culture), Math.Round(item.Price - (item.Price / (1 + (item.Key.Tax / 100))), 2).ToString(culture), Math.Round(item.Price, 2).ToString(culture));
+                    csv += String.Format("{0};{1};{2};{3};{4};{5};{6}\r\n", item.Quantity.ToString(numberFormat), item.Key.Unit == "" ? "ks" : StringExtensions.EscapeCSV(item.Key.Unit, ";"), StringExtensions.EscapeCSV(item.Key.Name, ";"), item.Key.Tax.ToString(numberFormat), Math.Round(item.Price / (1 + (item.Key.Tax / 100)), 2).ToString(numberFormat), Math.Round(item.Price - (item.Price / (1 + (item.Key.Tax / 100))), 2).ToString(numberFormat), Math.Round(item.Price, 2).ToString(numberFormat));
                 }
             }
 
@@ -326,10 +326,10 @@ namespace SyroFen.CytaVik.Services {
             foreach (var paymentMethod in items.GroupBy(item => item.PaymentMethod).OrderBy(o => o.Key)) {
                 paymentMethods++;
                 var its = items.Where(item => item.PaymentMethod == paymentMethod.Key).ToList();
-                csv += its.GroupBy(x => x.ReceiptNo).Count() + ";" + StringExtensions.EscapeCSV(paymentMethod.Key, ";") + ";" + Math.Round(its.Sum(x => x.Quantity * x.Price), 2).ToString(culture) + "\r\n";
+                csv += its.GroupBy(x => x.ReceiptNo).Count() + ";" + StringExtensions.EscapeCSV(paymentMethod.Key, ";") + ";" + Math.Round(its.Sum(x => x.Quantity * x.Price), 2).ToString(numberFormat) + "\r\n";
 
                 foreach (var tax in its.GroupBy(item => item.Tax).OrderBy(o => o.Key)) {
-                    csv += ";DPH " + tax.Key.ToString(culture) + " %;;" + Math.Round(its.Where(item => item.Tax == tax.Key).Sum(x => (x.Quantity * x.Price) - (x.Quantity * x.Price) / (1 + (x.Tax / 100))), 2).ToString(culture) + "\r\n";
+                    csv += ";DPH " + tax.Key.ToString(numberFormat) + " %;;" + Math.Round(its.Where(item => item.Tax == tax.Key).Sum(x => (x.Quantity * x.Price) - (x.Quantity * x.Price) / (1 + (x.Tax / 100))), 2).ToString(numberFormat) + "\r\n";
                 }
             }
 
@@ -337,7 +337,7 @@ namespace SyroFen.CytaVik.Services {
                 csv += "\r\n\r\nRozpis DPH\r\nDPH %;Částka\r\n";
             }
             foreach (var tax in items.GroupBy(item => item.Tax).OrderBy(o => o.Key)) {
-                csv += tax.Key.ToString(culture) + ";" + Math.Round(items.Where(item => item.Tax == tax.Key).Sum(x => (x.Quantity * x.Price) - (x.Quantity * x.Price) / (1 + (x.Tax / 100))), 2).ToString(culture) + "\r\n";
+                csv += tax.Key.ToString(numberFormat) + ";" + Math.Round(items.Where(item => item.Tax == tax.Key).Sum(x => (x.Quantity * x.Price) - (x.Quantity * x.Price) / (1 + (x.Tax / 100))), 2).ToString(numberFormat) + "\r\n";
             }
 
             var dep = cashRegisterMovements.Where(x => x.Amount >= 0).ToList();
@@ -345,23 +345,23 @@ namespace SyroFen.CytaVik.Services {
             decimal balance = Repositories.CashRegisterRepository.GetBalance(statements.DateRange.Start, statements.DateRange.End);
 
             csv += "\r\n\r\nStav kasy\r\nPopis;Celkem s DPH\r\n";
-            csv += "Vklady do kasy;" + (dep.Count == 0 ? 0.ToString(culture) : "") + "\r\n";
+            csv += "Vklady do kasy;" + (dep.Count == 0 ? 0.ToString(numberFormat) : "") + "\r\n";
             foreach (CashRegisterMovement movement in dep) {
-                csv += StringExtensions.EscapeCSV(movement.Note.Replace("\n", " "), ";") + ";" + Math.Round(movement.Amount, 2).ToString(culture) + "\r\n";
+                csv += StringExtensions.EscapeCSV(movement.Note.Replace("\n", " "), ";") + ";" + Math.Round(movement.Amount, 2).ToString(numberFormat) + "\r\n";
             }
-            csv += "Výběry z kasy;" + (w.Count == 0 ? 0.ToString(culture) : "") + "\r\n";
+            csv += "Výběry z kasy;" + (w.Count == 0 ? 0.ToString(numberFormat) : "") + "\r\n";
             foreach (CashRegisterMovement movement in w) {
-                csv += StringExtensions.EscapeCSV(movement.Note.Replace("\n", " "), ";") + ";" + Math.Round(movement.Amount, 2).ToString(culture) + "\r\n";
+                csv += StringExtensions.EscapeCSV(movement.Note.Replace("\n", " "), ";") + ";" + Math.Round(movement.Amount, 2).ToString(numberFormat) + "\r\n";
             }
-            csv += "Tržba v hotovosti;" + Math.Round(balance, 2).ToString(culture) + "\r\n";
+            csv += "Tržba v hotovosti;" + Math.Round(balance, 2).ToString(numberFormat) + "\r\n";
             if (cashRegisterBalancesByCurrency != null) {
-                csv += " - z toho kurzový zisk/ztráta;" + Math.Round(balance - items.Sum(x => x.Quantity * x.Price), 2).ToString(culture) + "\r\n";
+                csv += " - z toho kurzový zisk/ztráta;" + Math.Round(balance - items.Sum(x => x.Quantity * x.Price), 2).ToString(numberFormat) + "\r\n";
             }
-            csv += "KONEČNÝ ZŮSTATEK V KASE;" + (cashRegisterBalancesByCurrency == null || !cashRegisterBalancesByCurrency.ContainsKey(CurrencyCode.CZK) ? Math.Round(balance, 2).ToString(culture) : Math.Round(cashRegisterBalancesByCurrency[CurrencyCode.CZK], 2).ToString(culture)) + "\r\n";
+            csv += "KONEČNÝ ZŮSTATEK V KASE;" + (cashRegisterBalancesByCurrency == null || !cashRegisterBalancesByCurrency.ContainsKey(CurrencyCode.CZK) ? Math.Round(balance, 2).ToString(numberFormat) : Math.Round(cashRegisterBalancesByCurrency[CurrencyCode.CZK], 2).ToString(numberFormat)) + "\r\n";
             if (cashRegisterBalancesByCurrency != null) {
                 foreach (var currencyBalance in cashRegisterBalancesByCurrency) {
                     if (currencyBalance.Key != CurrencyCode.CZK) {
-                        csv += ";" + Math.Round(currencyBalance.Value, 2).ToString(culture) + "\r\n";
+                        csv += ";" + Math.Round(currencyBalance.Value, 2).ToString(numberFormat) + "\r\n";
                     }
                 }
             }
@@ -373,8 +373,8 @@ namespace SyroFen.CytaVik.Services {
         /// Writes one row per product name with quantity and gross total for each day of the range.
         /// </summary>
         public static void ExportStatementDaily(GroupedStatements statements, string filename) {
-            var culture = new System.Globalization.NumberFormatInfo();
-            culture.NumberDecimalSeparator = ",";
+            var numberFormat = new System.Globalization.NumberFormatInfo();
+            numberFormat.NumberDecimalSeparator = ",";
 
             var items = Repositories.StatementRepository.GetAllItems(statements.DateRange.Start, statements.DateRange.End);
 
@@ -399,18 +399,18 @@ namespace SyroFen.CytaVik.Services {
 
             // Products are grouped by name only, so the same name with different units or rates is
             // merged into one row.
-            var producsInStatements = items.GroupBy(item => new { item.Name }).Select(group => group.Key).OrderBy(o => o.Name).ToList();
+            var productsInStatements = items.GroupBy(item => new { item.Name }).Select(group => group.Key).OrderBy(o => o.Name).ToList();
 
             // With no items, the file holds only the heading row.
-            if (producsInStatements.Count() > 0) {
-                foreach (var group in producsInStatements) {
+            if (productsInStatements.Count() > 0) {
+                foreach (var group in productsInStatements) {
                     csv += "\r\n" + StringExtensions.EscapeCSV(group.Name, ";");
                     for (DateTime day = statements.DateRange.Start; day < statements.DateRange.End; day = day.AddDays(1)) {
                         // Items match a column by calendar date, regardless of time of day.
                         List<Data.Statements.Item> itemsInDay = items.Where(item => item.Name == group.Name).Where(item => item.DateTime.Date == day.Date).ToList();
 
-                        csv += ";" + Math.Round(itemsInDay.Sum(x => x.Quantity), 2).ToString(culture) +
-                            ";" + Math.Round(itemsInDay.Sum(x => x.Quantity * x.Price)).ToString(culture);
+                        csv += ";" + Math.Round(itemsInDay.Sum(x => x.Quantity), 2).ToString(numberFormat) +
+                            ";" + Math.Round(itemsInDay.Sum(x => x.Quantity * x.Price)).ToString(numberFormat);
                     }
                 }
             }

@@ -19,7 +19,7 @@ namespace SyroFen.CytaVik.Services {
 	internal class HttpServer : IDisposable {
 		private const int MaxWorkers = 2;
 
-		private static Dictionary <string, string> FileExtensions = new Dictionary <string, string> ( ) {
+		private static Dictionary <string, string> ContentTypesByExtension = new Dictionary <string, string> ( ) {
 			{ "css", "text/css" },
 			{ "js", "application/javascript" },
 			{ "html", "text/html; charset=utf-8" },
@@ -198,7 +198,7 @@ namespace SyroFen.CytaVik.Services {
 					fileExtension = "html";
 				}
 				else {
-					foreach (var extension in HttpServer.FileExtensions) {
+					foreach (var extension in HttpServer.ContentTypesByExtension) {
 						if (context.Request.Url.AbsolutePath.EndsWith ("." + extension.Key)) {
 							fileExtension = extension.Key;
 							break;
@@ -215,7 +215,7 @@ namespace SyroFen.CytaVik.Services {
 				}
 				if (filePath != null) {
 					if (File.Exists (filePath)) {
-						context.Response.ContentType = HttpServer.FileExtensions [fileExtension];
+						context.Response.ContentType = HttpServer.ContentTypesByExtension [fileExtension];
 
 						Byte [] buffer = null;
 						using (FileStream stream = new FileStream (filePath, FileMode.Open, FileAccess.Read)) {
@@ -604,12 +604,12 @@ namespace SyroFen.CytaVik.Services {
 					printerId = pid;
 				}
 			}
-			int orderId = Database.InsertReceipt (new List <SimpleOrderItem> (items.Values), PaymentMethod.Cash, items.Values.Sum (x => x.Price * x.Quantity), Currency.Default, null, null, false, printerId);
+			int receiptId = Database.InsertReceipt (new List <SimpleOrderItem> (items.Values), PaymentMethod.Cash, items.Values.Sum (x => x.Price * x.Quantity), Currency.Default, null, null, false, printerId);
 
 			var textWriter = new StringWriter ( );
 			using (var writer = new JsonTextWriter (textWriter)) {
 				writer.WriteStartObject ( );
-				writer.WritePropertyName ("status"); writer.WriteValue (orderId > 0 ? "ok" : "error");
+				writer.WritePropertyName ("status"); writer.WriteValue (receiptId > 0 ? "ok" : "error");
 				writer.WriteEndObject ( );
 			}
 			Byte [] buffer = Encoding.UTF8.GetBytes (textWriter.ToString ( ));
@@ -776,12 +776,12 @@ namespace SyroFen.CytaVik.Services {
 		}
 
 		private void GetKitchenStatistics (HttpListenerContext context) {
-			int rows = 15;
+			int minutes = 15;
 			var segments = context.Request.Url.AbsolutePath.Split ('/');
-			if (segments.Length == 3 && !Int32.TryParse (segments [2], out rows)) {
-				rows = 15;
+			if (segments.Length == 3 && !Int32.TryParse (segments [2], out minutes)) {
+				minutes = 15;
 			}
-			KitchenStatistics ks = Database.GetKitchenStatistics (rows);
+			KitchenStatistics ks = Database.GetKitchenStatistics (minutes);
 			if (ks == null) {
 				throw new HttpException (HttpStatusCode.BadRequest);
 			}
@@ -1240,8 +1240,7 @@ namespace SyroFen.CytaVik.Services {
 			if (tableOrderId != 0) {
 				tableOrder = Database.GetOrder (tableOrderId, false);
 			}
-			string result = "result=ok&event={0}&card={1}&fname={2}&lname={3}&discount={4}&saldo={5}&limit={6}&spending={7}&role={8}";
-			return String.Format (result
+			return String.Format ("result=ok&event={0}&card={1}&fname={2}&lname={3}&discount={4}&saldo={5}&limit={6}&spending={7}&role={8}"
 				, parameters ["event"]
 				, card.UID
 				, card.Customer?.Name?.RemoveDiacritics ( )
@@ -1315,8 +1314,7 @@ namespace SyroFen.CytaVik.Services {
 				item.Quantity // Množství v lahvích
 			);
 
-			string result = "result=ok&event={0}&dosevolume={1}&doseprice={2}&tracking={3}";
-			return String.Format (result
+			return String.Format ("result=ok&event={0}&dosevolume={1}&doseprice={2}&tracking={3}"
 				, parameters ["event"]
 				, volume
 				, (int)(item.Quantity * item.Price * 100) // Cena v haléřích
@@ -1360,20 +1358,20 @@ namespace SyroFen.CytaVik.Services {
 			}
 
 			// Zpracování informací z trackingu
-			string [] tidata = tracking.Split (new [] { '-' });
-			if (tidata.Length != 4) {
+			string [] trackingParts = tracking.Split (new [] { '-' });
+			if (trackingParts.Length != 4) {
 				throw new HttpException (HttpStatusCode.BadRequest);
 			}
 			int cardId;
-			if (!Int32.TryParse (tidata [1], out cardId)) {
+			if (!Int32.TryParse (trackingParts [1], out cardId)) {
 				throw new HttpException (HttpStatusCode.BadRequest);
 			}
 			int productId;
-			if (!Int32.TryParse (tidata [2], out productId)) {
+			if (!Int32.TryParse (trackingParts [2], out productId)) {
 				throw new HttpException (HttpStatusCode.BadRequest);
 			}
 			decimal quantity;
-			if (!Decimal.TryParse (tidata [3], out quantity)) {
+			if (!Decimal.TryParse (trackingParts [3], out quantity)) {
 				throw new HttpException (HttpStatusCode.BadRequest);
 			}			
 
@@ -1390,7 +1388,7 @@ namespace SyroFen.CytaVik.Services {
 			// Příprava položky
 			var item = SimpleOrderItem.From (product);
 			item.Quantity = quantity;
-			var order = new List <SimpleOrderItem> (1) { item };
+			var items = new List <SimpleOrderItem> (1) { item };
 
 			// Namapování identifikační karty zákazníka na stůl
 			Table table = null;
@@ -1406,15 +1404,15 @@ namespace SyroFen.CytaVik.Services {
 			// Objednání
 			if (card.Order == null && tableOrderId == 0) {
 				// Nová objednávka
-				int tableId = Database.InsertOrder (order, table, false);
-				if (table == null && tableId != 0) {
+				int orderId = Database.InsertOrder (items, table, false);
+				if (table == null && orderId != 0) {
 					// Uložení rozpracované objednávky na kartu
-					CrsTerminalCardRepository.SetOrder (card.Id, tableId);
+					CrsTerminalCardRepository.SetOrder (card.Id, orderId);
 				}
 			}
 			else {
 				// Dojztání objednávky ke stolu nebo na kartu
-				Database.AppendOrder (card.Order != null ? card.Order.Id : tableOrderId, order, false);
+				Database.AppendOrder (card.Order != null ? card.Order.Id : tableOrderId, items, false);
 			}
 
 			// Uložení trackingu

@@ -191,7 +191,7 @@ namespace SyroFen.CytaVik.Services
 			{
 				//申请内存空间
 				pSnr = Marshal.AllocHGlobal(1024);
-				byte[] strSnr;
+				byte[] serialNumber;
 				//初始化寄存器
 				for (int i = 0; i < 2; i++)
 				{
@@ -221,20 +221,20 @@ namespace SyroFen.CytaVik.Services
 
 							// pRLength is the serial length reported by anticoll, and it is used
 							// for both select and the copy.
-							strSnr = new byte[pRLength];
+							serialNumber = new byte[pRLength];
 							for (int j = 0; j < pRLength; j++)
 							{
-								strSnr[j] = Marshal.ReadByte(pSnr, j);
+								serialNumber[j] = Marshal.ReadByte(pSnr, j);
 							}
 
-							string strData = string.Empty;
+							string serialNumberHex = string.Empty;
 							for (int bt = 0; bt < pRLength; bt++)
 							{
-								strData += ByteToHex(strSnr[bt]);
+								serialNumberHex += ByteToHex(serialNumber[bt]);
 							}
 
 							Marshal.FreeHGlobal(pSnr);
-							return strData;
+							return serialNumberHex;
 						}
 					}
 				}

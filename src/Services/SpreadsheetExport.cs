@@ -35,14 +35,14 @@ namespace SyroFen.CytaVik.Services
 
             Document = SpreadsheetDocument.Create(fileName, SpreadsheetDocumentType.Workbook);
 
-            ExtendedFilePropertiesPart myExtendedFilePropertiesPart1 = Document.AddExtendedFilePropertiesPart();
-            DocumentFormat.OpenXml.ExtendedProperties.Properties properties1 = new DocumentFormat.OpenXml.ExtendedProperties.Properties();
-            Application application6 = new Application();
-            application6.Text = "CytaVik";
+            ExtendedFilePropertiesPart extendedFilePropertiesPart = Document.AddExtendedFilePropertiesPart();
+            DocumentFormat.OpenXml.ExtendedProperties.Properties properties = new DocumentFormat.OpenXml.ExtendedProperties.Properties();
+            Application application = new Application();
+            application.Text = "CytaVik";
 
-            properties1.Append(application6);
+            properties.Append(application);
 
-            myExtendedFilePropertiesPart1.Properties = properties1;
+            extendedFilePropertiesPart.Properties = properties;
 
             WorkbookPart = Document.AddWorkbookPart();
             WorkbookPart.Workbook = new Workbook();

@@ -37,7 +37,7 @@ namespace SyroFen.CytaVik.Services
         public event EventHandler Started;
         public event EventHandler Stopped;
 
-        protected void OnAutodetectCompeted(object sender, WeightingScaleAutodetectArgs e)
+        protected void OnAutodetectCompleted(object sender, WeightingScaleAutodetectArgs e)
         {
             AutodetectCompleted?.Invoke(this, e);
         }
@@ -192,7 +192,7 @@ namespace SyroFen.CytaVik.Services
 
                                 Logger.Log("\t-> váha nalezena!");
 
-                                OnAutodetectCompeted(this, new WeightingScaleAutodetectArgs(sp.PortName, baudrate));
+                                OnAutodetectCompleted(this, new WeightingScaleAutodetectArgs(sp.PortName, baudrate));
 
                                 return;
                             }
@@ -204,7 +204,7 @@ namespace SyroFen.CytaVik.Services
 
                 Logger.Log("Autodetekce váhy skončila bez úspěchu :-(");
 
-                OnAutodetectCompeted(this, new WeightingScaleAutodetectArgs());
+                OnAutodetectCompleted(this, new WeightingScaleAutodetectArgs());
             };
 
             worker.RunWorkerAsync();

@@ -178,7 +178,7 @@ namespace SyroFen.CytaVik.UI.Settings.Tabs
                         // DaysLimit / 30 with integer division, so DaysLimit 29 gives the current
                         // month and DaysLimit 45 gives the month before. The end is one month plus
                         // one day after the first day: from 1 March, the end is 2 April.
-                        from = DateTime.Today.AddMonths(-_user.DaysLimit / 30).FistDayOfMonth();
+                        from = DateTime.Today.AddMonths(-_user.DaysLimit / 30).FirstDayOfMonth();
                         to = from.AddMonths(1).AddDays(1);
                     }
                     else
@@ -186,8 +186,8 @@ namespace SyroFen.CytaVik.UI.Settings.Tabs
                         // Widens the chosen range to whole months. The start moves back to the
                         // first of its month, and the end moves to the second day of the month
                         // after _filterTo's month.
-                        from = from.FistDayOfMonth();
-                        to = to.FistDayOfMonth().AddMonths(1).AddDays(1);
+                        from = from.FirstDayOfMonth();
+                        to = to.FirstDayOfMonth().AddMonths(1).AddDays(1);
                     }
                 }
 
