@@ -77,7 +77,7 @@ namespace SyroFen.CytaVik.UI {
             this.ShowIcon = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Měna vrácení pěnez";
-            this.Shown += new System.EventHandler(this.PaymentForm_Shown);
+            this.Shown += new System.EventHandler(this.CurrencyForm_Shown);
             this.ResumeLayout(false);
 
         } // InitializeComponent        

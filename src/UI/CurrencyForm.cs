@@ -13,9 +13,9 @@ namespace SyroFen.CytaVik.UI {
             InitializeComponent();
         }
 
-        private void PaymentForm_Shown(object sender, EventArgs e) {
+        private void CurrencyForm_Shown(object sender, EventArgs e) {
             CzkButton.Focus();
-        } // PaymentForm_Shown
+        } // CurrencyForm_Shown
 
         private void CzkButton_Click(object sender, EventArgs e) {
             Currency = Currency.CZK;

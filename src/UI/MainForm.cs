@@ -561,7 +561,7 @@ namespace SyroFen.CytaVik.UI
 					};
 					// Zero and no choice keep the printer's defaults, as in PrinterForm.
 					if (form.CharsPerLine != 0) printer.CharsPerLine = form.CharsPerLine;
-					if (form.Encodin.Length > 0) printer.Encoding = Encoding.GetEncoding(form.Encodin);
+					if (form.EncodingName.Length > 0) printer.Encoding = Encoding.GetEncoding(form.EncodingName);
 					Database.InsertPrinter(printer);
 				}
 			}

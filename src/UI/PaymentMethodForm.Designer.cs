@@ -225,8 +225,8 @@ namespace SyroFen.CytaVik.UI
 			this.ShowIcon = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "Způsob placení";
-			this.Shown += new System.EventHandler(this.PaymentForm_Shown);
-			this.Paint += new System.Windows.Forms.PaintEventHandler(this.PaymentForm_Paint);
+			this.Shown += new System.EventHandler(this.PaymentMethodForm_Shown);
+			this.Paint += new System.Windows.Forms.PaintEventHandler(this.PaymentMethodForm_Paint);
 			((System.ComponentModel.ISupportInitialize)(this.picRead)).EndInit();
 			this.ResumeLayout(false);
 		}

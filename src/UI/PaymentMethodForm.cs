@@ -109,7 +109,7 @@ namespace SyroFen.CytaVik.UI
 			}
 		}
 
-		private void PaymentForm_Shown(object sender, EventArgs e)
+		private void PaymentMethodForm_Shown(object sender, EventArgs e)
 		{
 			btnPayInCash.Focus();
 		}
@@ -130,7 +130,7 @@ namespace SyroFen.CytaVik.UI
 			}
 		}
 
-		private void PaymentForm_Paint(object sender, PaintEventArgs e)
+		private void PaymentMethodForm_Paint(object sender, PaintEventArgs e)
 		{
 			if (extended)
 			{

@@ -48,7 +48,7 @@ namespace SyroFen.CytaVik.UI
         /// </summary>
         public int Chartable => (int) numChartable.Value;
 
-        public string Encodin => cmbEncoding.Text;
+        public string EncodingName => cmbEncoding.Text;
 
         public int LineSpacing => (int) numLineSpacing.Value;
 
@@ -67,7 +67,7 @@ namespace SyroFen.CytaVik.UI
 
             this.lblTitle.Text = printerName;
 
-            // No item is preselected, so Encodin is an empty string until the user picks one.
+            // No item is preselected, so EncodingName is an empty string until the user picks one.
             this.cmbEncoding.Items.AddRange(new object[] { "Windows-1252", "US-ASCII", "ISO-8859-2", "IBM852" });
         }
 

@@ -112,7 +112,7 @@ namespace SyroFen.CytaVik.UI {
             this.ShowIcon = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Způsob vrácení peněz";
-            this.Shown += new System.EventHandler(this.PaymentForm_Shown);
+            this.Shown += new System.EventHandler(this.ReceiptCancelationForm_Shown);
             this.ResumeLayout(false);
 
         } // InitializeComponent        

@@ -41,8 +41,8 @@ namespace SyroFen.CytaVik.UI {
         /// <summary>
         /// Cash gets focus so that pressing Enter returns money in cash.
         /// </summary>
-        private void PaymentForm_Shown(object sender, EventArgs e) {
+        private void ReceiptCancelationForm_Shown(object sender, EventArgs e) {
             btnPayInCash.Focus();
-        } // PaymentForm_Shown
+        } // ReceiptCancelationForm_Shown
     } // partial class ReceiptCancelationForm
 } // SyroFen.CytaVik.UI

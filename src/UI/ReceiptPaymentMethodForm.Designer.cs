@@ -112,7 +112,7 @@ namespace SyroFen.CytaVik.UI {
             this.ShowIcon = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Změna platební metody";
-            this.Shown += new System.EventHandler(this.PaymentForm_Shown);
+            this.Shown += new System.EventHandler(this.ReceiptPaymentMethodForm_Shown);
             this.ResumeLayout(false);
 
         } // InitializeComponent        

@@ -45,8 +45,8 @@ namespace SyroFen.CytaVik.UI {
         /// <summary>
         /// Cash gets focus so that pressing Enter picks it, as the form has no accept button.
         /// </summary>
-        private void PaymentForm_Shown(object sender, EventArgs e) {
+        private void ReceiptPaymentMethodForm_Shown(object sender, EventArgs e) {
             btnPayInCash.Focus();
-        } // PaymentForm_Shown
+        } // ReceiptPaymentMethodForm_Shown
     } // partial class ReceiptPaymentMethodForm
 } // SyroFen.CytaVik.UI

@@ -121,7 +121,7 @@ namespace SyroFen.CytaVik.UI.Controls
     public ProductsPanel()
       : base()
     {
-      productNameFont = new Font(Font.FontFamily, 9f, FontStyle.Bold);
+      productNameFont = new Font(Font.FontFamily, DefaultBaseFontSize, FontStyle.Bold);
       productPriceFont = new Font(Font.FontFamily, 8.5f);
       productNumberFont = new Font(Font.FontFamily, 8.5f);
       tileStringFormat = new StringFormat()
@@ -271,7 +271,7 @@ namespace SyroFen.CytaVik.UI.Controls
 
       set
       {
-        bool repaintToolTipLength;
+        bool relayoutNeeded;
 
         // A relayout is needed when exactly one of the old and new lists is null or their counts
         // differ. A list with the same count and different items is not repainted here.
@@ -280,19 +280,19 @@ namespace SyroFen.CytaVik.UI.Controls
           if (underlineProducts == null || value != null)
           {
             if (underlineProducts != null && value != null)
-              repaintToolTipLength = underlineProducts.Count != value.Count;
+              relayoutNeeded = underlineProducts.Count != value.Count;
             else
-              repaintToolTipLength = false;
+              relayoutNeeded = false;
           }
           else
-            repaintToolTipLength = true;
+            relayoutNeeded = true;
         }
         else
-          repaintToolTipLength = true;
+          relayoutNeeded = true;
 
         underlineProducts = value;
 
-        if (repaintToolTipLength)
+        if (relayoutNeeded)
           OnResize(this, EventArgs.Empty);
       }
     }

@@ -395,7 +395,7 @@ namespace SyroFen.CytaVik.UI.Settings {
                         cmbWeightingScalePortName.BeginUpdate();
                         
                         // Offers COM1 through COM12.
-                        for (int i = 1; i <= 12; i++) {
+                        for (int i = 1; i <= WeightingScaleService.MaxSerialPorts; i++) {
                             cmbWeightingScalePortName.Items.Add("COM" + i);
                         }
                         

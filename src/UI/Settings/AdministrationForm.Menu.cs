@@ -176,7 +176,7 @@ namespace SyroFen.CytaVik.UI.Settings {
 
 			// CRS Terminal
 			if (Program.Modules.CrsTerminal.Enabled) {
-				TabButton btnTables = new TabButton
+				TabButton btnCrsTerminal = new TabButton
 				{
 					ImageAlign = ContentAlignment.MiddleLeft,
 					Margin = new Padding(0, 24, 0, 0),
@@ -184,10 +184,10 @@ namespace SyroFen.CytaVik.UI.Settings {
 					Text = "CRS Terminal",
 					TextImageRelation = TextImageRelation.ImageBeforeText,
 				};
-				btnTables.Click += new EventHandler(delegate {
+				btnCrsTerminal.Click += new EventHandler(delegate {
 					pnlContent.SelectTab("tabCrsTerminal");
 				});
-				pnlSidebar.Controls.Add(btnTables);
+				pnlSidebar.Controls.Add(btnCrsTerminal);
 			}
 
 			// Mapa

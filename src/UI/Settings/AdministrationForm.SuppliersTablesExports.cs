@@ -459,7 +459,7 @@ namespace SyroFen.CytaVik.UI.Settings
 				{
 					// This form is not in a using block; it is disposed in RunWorkerCompleted,
 					// which closes it and ends the ShowDialog below.
-					ImportProgressForm dlg1 = new ImportProgressForm(dlg.FileName);
+					ImportProgressForm progressForm = new ImportProgressForm(dlg.FileName);
 
 					BackgroundWorker bw = new BackgroundWorker { WorkerReportsProgress = true };
 					bw.DoWork += delegate {
@@ -482,17 +482,17 @@ namespace SyroFen.CytaVik.UI.Settings
 					bw.ProgressChanged += (_, ev) => {
 						// Value, Progress-max
 						int[] numbers = (int[])ev.UserState;
-						dlg1.UpdateProgress(numbers[0], numbers[1]);
+						progressForm.UpdateProgress(numbers[0], numbers[1]);
 					};
 					bw.RunWorkerCompleted += (_, ev) => {
-						dlg1.Dispose();
+						progressForm.Dispose();
 					};
 					// The worker must start before ShowDialog, which blocks until the progress
 					// form closes. Progress and completion events are raised on this thread
 					// through the dialog's message loop.
 					bw.RunWorkerAsync();
 
-					dlg1.ShowDialog();
+					progressForm.ShowDialog();
 				}
 			}
 		}

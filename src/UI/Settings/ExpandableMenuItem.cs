@@ -25,7 +25,7 @@ namespace SyroFen.CytaVik.UI.Settings
 			{
 				Expanded = !Expanded;
 			};
-			Paint += TogglableMenuItem_Paint;
+			Paint += ExpandableMenuItem_Paint;
 			Selectable = false;
 		}
 
@@ -67,7 +67,7 @@ namespace SyroFen.CytaVik.UI.Settings
 
 		#region Methods
 
-		private void TogglableMenuItem_Paint(object sender, PaintEventArgs e)
+		private void ExpandableMenuItem_Paint(object sender, PaintEventArgs e)
 		{
 			var g = e.Graphics;
 			// The chevron box is 8×4 px, 22 px from the right edge and vertically centred, e.g. a

@@ -330,7 +330,7 @@ namespace SyroFen.CytaVik.UI.Settings
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Nový uživatel";
-            this.Shown += new System.EventHandler(this.PrinterForm_Shown);
+            this.Shown += new System.EventHandler(this.UserForm_Shown);
             this.pnlBottom.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.numDays)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.numStatements)).EndInit();

@@ -32,7 +32,7 @@ namespace SyroFen.CytaVik.UI.Settings
             }
         }
 
-        private void PrinterForm_Shown(object sender, EventArgs e)
+        private void UserForm_Shown(object sender, EventArgs e)
         {
             this.txtUsername.Focus();
         }

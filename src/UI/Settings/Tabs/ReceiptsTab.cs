@@ -616,16 +616,16 @@ namespace SyroFen.CytaVik.UI.Settings.Tabs
 			this.ReceiptNumberLabel = new Label();
 			this.ReceiptInfoLabel = new Label();
 			this.ReceiptCustomerLabel = new Label();
-			var identifierColumnHeader = new ColumnHeader();
+			var quantityColumnHeader = new ColumnHeader();
 			var itemNameColumnHeader = new ColumnHeader();
 			var taxColumnHeader = new ColumnHeader();
 			var priceColumnHeader = new ColumnHeader();
 			this.SuspendLayout();
 			// 
-			// identifierColumnHeader
+			// quantityColumnHeader
 			// 
-			identifierColumnHeader.Text = "";
-			identifierColumnHeader.Width = 50;
+			quantityColumnHeader.Text = "";
+			quantityColumnHeader.Width = 50;
 			// 
 			// itemNameColumnHeader
 			// 
@@ -679,7 +679,7 @@ namespace SyroFen.CytaVik.UI.Settings.Tabs
 			// ReceiptItemsListView
 			// 
 			this.ReceiptItemsListView.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Right;
-			this.ReceiptItemsListView.Columns.AddRange(new ColumnHeader[] { identifierColumnHeader, itemNameColumnHeader, taxColumnHeader, priceColumnHeader });
+			this.ReceiptItemsListView.Columns.AddRange(new ColumnHeader[] { quantityColumnHeader, itemNameColumnHeader, taxColumnHeader, priceColumnHeader });
 			this.ReceiptItemsListView.FullRowSelect = true;
 			this.ReceiptItemsListView.HeaderStyle = ColumnHeaderStyle.Nonclickable;
 			this.ReceiptItemsListView.HideSelection = false;

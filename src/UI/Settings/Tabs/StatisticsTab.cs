@@ -159,7 +159,7 @@ namespace SyroFen.CytaVik.UI.Settings.Tabs
 			switch (this.GroupByComboBox.SelectedIndex)
 			{
 				case 0:
-					var salesStatisticsByProducts = (List<SyroFen.CytaVik.Data.Statistics.Item>)StatisticsRepository.GetSalesStatisticsByProducts(filter);
+					var salesStatisticsByProducts = StatisticsRepository.GetSalesStatisticsByProducts(filter);
 					foreach (SyroFen.CytaVik.Data.Statistics.Item statisticsItem in salesStatisticsByProducts)
 					{
 						// Price includes VAT, and the net column is derived from it. For example,
@@ -188,7 +188,7 @@ namespace SyroFen.CytaVik.UI.Settings.Tabs
 					break;
 
 				case 1:
-					var salesStatisticsByCategories = (List<SyroFen.CytaVik.Data.Statistics.Category>)StatisticsRepository.GetSalesStatisticsByCategories(filter);
+					var salesStatisticsByCategories = StatisticsRepository.GetSalesStatisticsByCategories(filter);
 					foreach (SyroFen.CytaVik.Data.Statistics.Category statisticsCategory in salesStatisticsByCategories)
 					{
 						this.ItemsList.Items.Add(new ListViewItem(Program.Config.CompanyIsVatPayer ? new string[4]
@@ -207,7 +207,7 @@ namespace SyroFen.CytaVik.UI.Settings.Tabs
 					break;
 
 				case 2:
-					var salesStatisticsByTables = (List<SyroFen.CytaVik.Data.Statistics.Table>)StatisticsRepository.GetSalesStatisticsByTables(filter);
+					var salesStatisticsByTables = StatisticsRepository.GetSalesStatisticsByTables(filter);
 					foreach (SyroFen.CytaVik.Data.Statistics.Table statisticsTable in salesStatisticsByTables)
 					{
 						this.ItemsList.Items.Add(new ListViewItem(Program.Config.CompanyIsVatPayer ? new string[4]

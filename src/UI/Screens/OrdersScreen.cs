@@ -42,7 +42,7 @@ namespace SyroFen.CytaVik.UI.Screens
             DateRangeComboBox.Items.AddRange(new object[] {
                 "Dnes", "Včera", "Tento týden", "Minulý týden", "Tento měsíc", "Minulý měsíc", "Zadat vlastní období"
             });
-            DateRangeComboBox.SelectedIndexChanged += DateTimeRangeComboBox_SelectedIndexChanged;
+            DateRangeComboBox.SelectedIndexChanged += DateRangeComboBox_SelectedIndexChanged;
             DateRangeComboBox.SelectedIndex = 0;
 
             OrderNumberText.SetPlaceholder("Hledat objednávku číslo…");
@@ -119,7 +119,7 @@ namespace SyroFen.CytaVik.UI.Screens
             order.Canceled = true;
         }
 
-        private void DateTimeRangeComboBox_SelectedIndexChanged(object sender, EventArgs e)
+        private void DateRangeComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             switch (DateRangeComboBox.SelectedIndex)
             {
@@ -150,7 +150,7 @@ namespace SyroFen.CytaVik.UI.Screens
                         location.Y + this.DateRangeComboBox.Bottom + 12
                     ) })
                     {
-                        DateRangeComboBox.SelectedIndexChanged -= DateTimeRangeComboBox_SelectedIndexChanged;
+                        DateRangeComboBox.SelectedIndexChanged -= DateRangeComboBox_SelectedIndexChanged;
                         if (dialog.ShowDialog() == DialogResult.OK)
                         {
                             filterFrom = dialog.From;
@@ -164,7 +164,7 @@ namespace SyroFen.CytaVik.UI.Screens
                             DateRangeComboBox.SelectedIndex = 7;
                         }
                         else DateRangeComboBox.SelectedIndex = (int)DateRangeComboBox.Tag;
-                        DateRangeComboBox.SelectedIndexChanged += DateTimeRangeComboBox_SelectedIndexChanged;
+                        DateRangeComboBox.SelectedIndexChanged += DateRangeComboBox_SelectedIndexChanged;
                     }
                     break;
                 default: // Dnes
