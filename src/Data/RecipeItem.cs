@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 
 namespace SyroFen.CytaVik.Data
 {
@@ -28,23 +27,22 @@ namespace SyroFen.CytaVik.Data
                 if (units.Length < 2) return 0;
 
                 var type = units[units.Length - 1].ToUpper();
-                // The ',' is turned into '.' before parsing with the invariant culture, as in
-                // UnitVolume.
-                var number = units[units.Length - 2].Replace(',', '.');
+                // A decimal point and a decimal comma both parse.
+                var number = units[units.Length - 2];
 
                 switch (type)
                 {
                     case "L":
                         decimal l;
-                        if (!decimal.TryParse(number, NumberStyles.Number, CultureInfo.InvariantCulture, out l)) return 0;
+                        if (!number.TryParseDecimal(out l)) return 0;
                         return (int)(l * 1000);
                     case "DL":
                         decimal dl;
-                        if (!decimal.TryParse(number, NumberStyles.Number, CultureInfo.InvariantCulture, out dl)) return 0;
+                        if (!number.TryParseDecimal(out dl)) return 0;
                         return (int)(dl * 100);
                     case "ML":
                         decimal ml;
-                        if (!decimal.TryParse(number, NumberStyles.Number, CultureInfo.InvariantCulture, out ml)) return 0;
+                        if (!number.TryParseDecimal(out ml)) return 0;
                         return (int)ml;
                 }
 

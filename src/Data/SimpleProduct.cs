@@ -2,7 +2,6 @@ using SyroFen.CytaVik.Data;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Globalization;
 
 namespace SyroFen.CytaVik.Data
 {
@@ -71,22 +70,22 @@ namespace SyroFen.CytaVik.Data
                 if (units.Length < 2) return 0;
 
                 var type = units[1].ToUpper();
-                // The ',' is turned into '.' before parsing with the invariant culture.
-                var number = units[0].Replace(',', '.');
+                // A decimal point and a decimal comma both parse.
+                var number = units[0];
 
                 switch (type)
                 {
                     case "L":
                         decimal l;
-                        if (!decimal.TryParse(number, NumberStyles.Number, CultureInfo.InvariantCulture, out l)) return 0;
+                        if (!number.TryParseDecimal(out l)) return 0;
                         return (int) (l*1000);
                     case "DL":
                         decimal dl;
-                        if (!decimal.TryParse(number, NumberStyles.Number, CultureInfo.InvariantCulture, out dl)) return 0;
+                        if (!number.TryParseDecimal(out dl)) return 0;
                         return (int) (dl*100);
                     case "ML":
                         decimal ml;
-                        if (!decimal.TryParse(number, NumberStyles.Number, CultureInfo.InvariantCulture, out ml)) return 0;
+                        if (!number.TryParseDecimal(out ml)) return 0;
                         return (int) ml;
                 }
 

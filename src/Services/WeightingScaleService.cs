@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.Linq;
 using System.IO.Ports;
 using System.ComponentModel;
@@ -106,7 +105,7 @@ namespace SyroFen.CytaVik.Services
                     var line = lines[lines.Length - 2].Trim();
                     if (line.Length < 14) { data = ""; return; }
                     decimal value;
-                    decimal.TryParse(line.Substring(6, 8), NumberStyles.Number, CultureInfo.InvariantCulture, out value);
+                    line.Substring(6, 8).TryParseDecimal(out value);
                     if (line.Substring(line.Length - 2) == "kg")
                         value *= 1000;
                     if (value <= 1)
