@@ -41,8 +41,9 @@ namespace SyroFen.CytaVik {
           order.Items.AddRange(discountItems);
         } else {
           // This changes the caller's OrderItem objects. The reduced prices remain in memory even
-          // if the database work below fails.
-          foreach (OrderItem orderItem in order.Items) {
+          // if the database work below fails. A line with a paid part keeps the price its earlier
+          // receipt lines were written at.
+          foreach (OrderItem orderItem in order.Items.Where(x => x.PaidPrice == 0)) {
             orderItem.Price -= orderItem.Price * (customer.Discount / 100);
           }
         }

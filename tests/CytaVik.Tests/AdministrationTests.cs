@@ -38,9 +38,18 @@ namespace SyroFen.CytaVik.Tests {
 				var sidebar = form.pnlSidebar.Controls.Cast<Control>();
 				shown = sidebar.OfType<CategoryGroupLabel>().Any(x => x.Text == group.Name) && sidebar.OfType<CategoryButton>().Any(x => x.Text == category.Name);
 				form.Close();
-			})))
+			}), On<AdministrationForm>(form => {
+				// The scale's autodetect of a form opened again reaches it, though the first form is gone.
+				Get<TabControl>(form, "pnlContent").SelectTab("tabWeightingScale");
+				Find<ComboBox>(form, "cmbWeightingScale").SelectedItem = "TScale QHW";
+				Call(form, "btnAutodetectWeightingScaleCommunication_Click");
+			}), Box(DialogResult.OK), new Step {
+				Fits = form => form is AdministrationForm && Find<Button>(form, "btnAutodetectWeightingScaleCommunication").Text == "Autodetekce",
+				Act = form => form.Close()
+			}))
 			using (var window = new MainForm()) {
 				window.Show();
+				Call(window, "btnAdministration_Click");
 				Call(window, "btnAdministration_Click");
 				modal.Done();
 			}

@@ -52,13 +52,21 @@ namespace SyroFen.CytaVik.Tests {
 			var beer = Database.GetOrder(partlyPaidId).Items.Single();
 			beer.Quantity = 1;
 			Database.InsertReceipt(new Order { Items = new List<OrderItem> { beer } }, PaymentMethod.Card, 0, Currency.Default, null);
+			var regular = new Customer { Name = "Stálý host", Address = "", IC = "", DIC = "", Discount = 10 };
 			Program.Config.CustomerDiscountSeparated = true;
 			try {
-				receiptId = Database.InsertReceipt(Database.GetOrder(partlyPaidId), PaymentMethod.Card, 0, Currency.Default, new Customer { Name = "Stálý host", Address = "", IC = "", DIC = "", Discount = 10 });
+				receiptId = Database.InsertReceipt(Database.GetOrder(partlyPaidId), PaymentMethod.Card, 0, Currency.Default, regular);
 			} finally {
 				Program.Config.CustomerDiscountSeparated = false;
 			}
 			Assert.Equal(81m, Database.GetReceipt(receiptId).Price);
+
+			// Not separated, the discount lowers the unpaid lines alone, and paying them closes the order.
+			var goulashPaidId = Database.InsertOrder(new List<SimpleOrderItem> { Item("Pivo", 45, 21, 3), Item("Guláš", 159, 12, 1) }, (Table)null, false);
+			Database.InsertReceipt(new Order { Items = Database.GetOrder(goulashPaidId).Items.Where(x => x.Name == "Guláš").ToList() }, PaymentMethod.Card, 0, Currency.Default, null);
+			receiptId = Database.InsertReceipt(Database.GetOrder(goulashPaidId), PaymentMethod.Card, 0, Currency.Default, regular);
+			Assert.Equal(121.5m, Database.GetReceipt(receiptId).Price);
+			Assert.True(Database.GetOrder(goulashPaidId).Closed);
 
 			var otherId = Database.InsertOrder(new List<SimpleOrderItem> { Item("Kofola", 35, 21, 2) }, (Table)null, false);
 			Assert.True(Database.CancelOrder(otherId));

@@ -547,6 +547,8 @@ namespace SyroFen.CytaVik.UI.Settings
 
 		protected override void Dispose(Boolean disposing)
 		{
+			if (disposing)
+				weightingScaleService.AutodetectCompleted -= WeightingScaleService_AutodetectCompleted;
 			if (disposing && (components != null))
 				components.Dispose();
 			base.Dispose(disposing);
