@@ -15,9 +15,9 @@ namespace SyroFen.CytaVik
         #region Printer
 
         /// <summary>
-        /// Lists every printer not marked removed, including disabled ones, with the categories
-        /// each prints. A row that fails to map is logged and skipped. A connection or query
-        /// failure is logged and returns the printers read so far, possibly none.
+        /// Lists every printer of the station not marked removed, including disabled ones, with
+        /// the categories each prints. A row that fails to map is logged and skipped. A connection
+        /// or query failure is logged and returns the printers read so far, possibly none.
         /// </summary>
         public static List<Printer> GetAllPrinters(int stationId)
         {
@@ -28,8 +28,9 @@ namespace SyroFen.CytaVik
                 // IFNULL turns a printer with no categories into '' rather than NULL, which
                 // GetString would reject.
                 using (MySqlConnection connection = new MySqlConnection(Database.connectionString))
-                using (MySqlCommand selectCommand = new MySqlCommand("SELECT p.*, IFNULL((SELECT GROUP_CONCAT(category_id SEPARATOR ',') FROM category_printer cp WHERE cp.printer_id = p.id), '') category_ids FROM printer p WHERE p.removed = 0", connection))
+                using (MySqlCommand selectCommand = new MySqlCommand("SELECT p.*, IFNULL((SELECT GROUP_CONCAT(category_id SEPARATOR ',') FROM category_printer cp WHERE cp.printer_id = p.id), '') category_ids FROM printer p WHERE p.station_id = @station_id AND p.removed = 0", connection))
                 {
+                    selectCommand.Parameters.AddWithValue("@station_id", stationId);
                     connection.Open();
 
                     using (MySqlDataReader dataReader = selectCommand.ExecuteReader())
@@ -115,8 +116,8 @@ namespace SyroFen.CytaVik
         public static List<Printer> GetEnabledPrinters() => GetEnabledPrinters(Program.Station.Id);
 
         /// <summary>
-        /// Only printers that are neither disabled nor removed. Failures are logged and yield the
-        /// printers collected up to that point.
+        /// Only the station's printers that are neither disabled nor removed. Failures are logged
+        /// and yield the printers collected up to that point.
         /// </summary>
         public static List<Printer> GetEnabledPrinters(int stationId)
         {
@@ -125,8 +126,9 @@ namespace SyroFen.CytaVik
             try
             {
                 using (MySqlConnection connection = new MySqlConnection(connectionString))
-                using (MySqlCommand selectCommand = new MySqlCommand("SELECT p.*, IFNULL((SELECT GROUP_CONCAT(category_id SEPARATOR ',') FROM category_printer cp WHERE cp.printer_id = p.id), '') category_ids FROM printer p WHERE p.disabled = 0 AND p.removed = 0", connection))
+                using (MySqlCommand selectCommand = new MySqlCommand("SELECT p.*, IFNULL((SELECT GROUP_CONCAT(category_id SEPARATOR ',') FROM category_printer cp WHERE cp.printer_id = p.id), '') category_ids FROM printer p WHERE p.station_id = @station_id AND p.disabled = 0 AND p.removed = 0", connection))
                 {
+                    selectCommand.Parameters.AddWithValue("@station_id", stationId);
                     connection.Open();
 
                     using (MySqlDataReader dataReader = selectCommand.ExecuteReader())
@@ -304,16 +306,18 @@ namespace SyroFen.CytaVik
             try
             {
                 using (MySqlConnection connection = new MySqlConnection(Database.connectionString))
-                using (MySqlCommand update = new MySqlCommand("UPDATE printer SET manufacturer = @manufacturer, model = @model, disabled = @disabled, print_receipts = @print_receipts, print_receipt_barcode = @print_receipt_barcode, receipt_copies = @receipt_copies, print_info = @print_info, print_bold = @print_bold, cash_drawer = @cash_drawer, chartable = @chartable, encoding = @encoding, line_spacing = @line_spacing, chars_per_line = @chars_per_line WHERE id = @id", connection))
+                using (MySqlCommand update = new MySqlCommand("UPDATE printer SET manufacturer = @manufacturer, model = @model, portable = @portable, disabled = @disabled, print_receipts = @print_receipts, print_receipt_barcode = @print_receipt_barcode, print_orders = @print_orders, receipt_copies = @receipt_copies, print_info = @print_info, print_bold = @print_bold, cash_drawer = @cash_drawer, chartable = @chartable, encoding = @encoding, line_spacing = @line_spacing, chars_per_line = @chars_per_line WHERE id = @id", connection))
                 {
                     connection.Open();
 
                     update.Parameters.AddWithValue("@id", printer.Id);
                     update.Parameters.AddWithValue("@manufacturer", printer.Manufacturer.ToString());
                     update.Parameters.AddWithValue("@model", printer.Model);
+                    update.Parameters.AddWithValue("@portable", printer.Portable);
                     update.Parameters.AddWithValue("@disabled", !printer.Enabled);
                     update.Parameters.AddWithValue("@print_receipts", printer.PrintReceipts);
                     update.Parameters.AddWithValue("@print_receipt_barcode", printer.PrintReceiptBarcode);
+                    update.Parameters.AddWithValue("@print_orders", printer.PrintOrders);
                     update.Parameters.AddWithValue("@receipt_copies", printer.ReceiptCopies);
                     update.Parameters.AddWithValue("@print_info", printer.PrintInfo);
                     update.Parameters.AddWithValue("@print_bold", printer.PrintBold);

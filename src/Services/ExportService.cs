@@ -497,20 +497,20 @@ namespace SyroFen.CytaVik.Services {
                         CustomWidth = true
                     },
                     new DocumentFormat.OpenXml.Spreadsheet.Column() {
-                        Min = 4,
-                        Max = 4,
+                        Min = 5,
+                        Max = 5,
                         Width = 20,
                         CustomWidth = true
                     },
                     new DocumentFormat.OpenXml.Spreadsheet.Column() {
-                        Min = 5,
-                        Max = 5,
+                        Min = 6,
+                        Max = 6,
                         Width = 15,
                         CustomWidth = true
                     },
                     new DocumentFormat.OpenXml.Spreadsheet.Column() {
-                        Min = 5,
-                        Max = 5,
+                        Min = 7,
+                        Max = 7,
                         Width = 20,
                         CustomWidth = true
                     }

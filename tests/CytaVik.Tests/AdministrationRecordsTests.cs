@@ -135,6 +135,21 @@ namespace SyroFen.CytaVik.Tests {
 		}
 
 		[Fact]
+		public void StockIsExportedWithOneWidthPerColumn() {
+			var hops = new StockItem { Name = "Chmel " + ++n, Unit = "kg", Category = "" };
+			Database.InsertStockItem(hops);
+			string file = Path.GetTempFileName();
+			try {
+				ExportService.ExportStock(file);
+				Assert.Contains(ReadXlsx(file), x => x[0] == hops.Name);
+				using (var document = SpreadsheetDocument.Open(file, false))
+					Assert.Equal(new uint[] { 1, 2, 3, 4, 5, 6, 7 }, document.WorkbookPart.WorksheetParts.First().Worksheet.Descendants<Column>().Select(x => x.Min.Value));
+			} finally {
+				File.Delete(file);
+			}
+		}
+
+		[Fact]
 		public void StockSheetSetsPriceAndStockByBarCode() {
 			// As a spreadsheet program stores it: text in the shared strings, numbers with a decimal point.
 			// A code listed twice updates the product made by its first row.

@@ -170,7 +170,7 @@ namespace SyroFen.CytaVik.Tests {
 		}
 
 		[Fact]
-		public void PrinterCategoriesAreSaved() {
+		public void PrinterSettingsAndCategoriesAreSavedForItsTill() {
 			int a = Category("Kuchyně", null).Id, b = Category("Bar", null).Id;
 			var printer = new Printer("Tiskárna " + ++n) { Model = "", Encoding = Encoding.UTF8, Enabled = true, PrintOrders = true };
 			printer.Id = Database.InsertPrinter(printer);
@@ -178,6 +178,25 @@ namespace SyroFen.CytaVik.Tests {
 			Assert.Equal(new[] { a, b }, Database.GetAllPrinters(Program.Station.Id).Single(x => x.Id == printer.Id).CategoryIds.OrderBy(x => x));
 			Assert.True(Database.UpdatePrinterCategories(printer.Id, new[] { b }));
 			Assert.Equal(new[] { b }, Database.GetAllPrinters(Program.Station.Id).Single(x => x.Id == printer.Id).CategoryIds);
+
+			printer.PrintOrders = false;
+			printer.Portable = true;
+			Database.UpdatePrinter(printer);
+			var stored = Database.GetAllPrinters(Program.Station.Id).Single(x => x.Id == printer.Id);
+			Assert.Equal(new[] { false, true }, new[] { stored.PrintOrders, stored.Portable });
+
+			// Another till's printer is listed for that till alone.
+			var own = Program.Station;
+			var till = Program.Station = Database.InsertStation("Pokladna " + ++n);
+			int other;
+			try {
+				other = Database.InsertPrinter(new Printer("Bar " + n) { Model = "", Encoding = Encoding.UTF8, Enabled = true, PrintReceipts = true });
+			} finally {
+				Program.Station = own;
+			}
+			Assert.Contains(Database.GetAllPrinters(till.Id), x => x.Id == other);
+			Assert.DoesNotContain(Database.GetAllPrinters(own.Id), x => x.Id == other);
+			Assert.DoesNotContain(Database.GetEnabledPrinters(), x => x.Id == other);
 		}
 
 		[Fact]

@@ -70,6 +70,23 @@ namespace SyroFen.CytaVik.Tests {
 		}
 
 		[Fact]
+		public void OrderPaidOnTheOrdersScreenKeepsItsHandedOutMark() {
+			Program.Config.ScreenOrders = true;
+			int orderId = Database.InsertOrder(new List<SimpleOrderItem> { SimpleOrderItem.From(Product("Limonáda", 39)) }, (Table)null, false);
+			try {
+				WithWindow(window => {
+					Click(window, "btnOrders");
+					var screen = Member<OrdersScreen>(window, "ordersScreen");
+					Find<ListView>(screen, "OrdersListView").Items.Cast<ListViewItem>().Single(x => ((Order)x.Tag).Id == orderId).Selected = true;
+					Click(screen, "PayOrderButton");
+				}, On<PaymentMethodForm>(form => { Call(form, "lblRead_Click"); Click(form, "btnPayInCash"); }));
+				Assert.True(Database.GetReceipt(Database.GetLastReceipt().Id).Read);
+			} finally {
+				Program.Config.ScreenOrders = false;
+			}
+		}
+
+		[Fact]
 		public void BillSentToATableIsItsOrder() {
 			Database.UpdateConfig("moduleTables", true);
 			var table = new Table { Name = "Stůl " + ++products };

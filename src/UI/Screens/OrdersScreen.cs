@@ -197,12 +197,12 @@ namespace SyroFen.CytaVik.UI.Screens
 
             if (PaymentForm.PerformPayment(order.Price,
                 out PaymentMethod paymentMethod, out decimal receivedAmount, out Currency receivedCurrency,
-                out Customer customer, out bool addToCustomerBonus, out string note
+                out Customer customer, out bool read, out string note
             ))
             {
                 Database.InsertReceipt(order,
                     paymentMethod, receivedAmount, receivedCurrency,
-                    customer, false, paymentData: note
+                    customer, read, paymentData: note
                 );
 
                 CancelOrderButton.Visible = PayOrderButton.Visible = false;
